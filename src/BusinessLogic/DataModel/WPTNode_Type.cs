@@ -1,0 +1,8 @@
+namespace EvnoTec.BusinessLogic.DataModel
+{
+    public enum WPTNode_Type
+    {
+        Conventional,
+        Deadband
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvnoTec.BusinessLogic.Diagnostics
+{  
+    public enum Diagnostic_Run_Status
+    {
+        NeverRun,
+        Load,
+        Demo,
+        AlreadyRun,
+    }
+
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Transactions;
+using System.Collections.Generic;
+using System.Linq;
+using EvnoTec.BusinessLogic.DataModel;
+using EvnoTec.BusinessLogic.Dao.Interfaces;
+using EvnoTec.DataAccess.Base;
+
+namespace EvnoTec.BusinessLogic.Diagnostics
+{
+    public class RWALPacketRetriever : BaseDiagnostic
+    {
+        #region Constructor and Fields
+        private IList<RWALPacketData> detailRWALPacketItems;
+
+        public RWALPacketRetriever()
+        {
+        }
+
+        public RWALPacketRetriever(BaseDiagnostic parent)
+            : base(parent)
+        {
+        }
+        #endregion
+
+        protected override void BuildDiagnosticCriteria()
+        {
+            // not in use
+            return;
+        }
+
+        /// <summary>
+        /// Obtains the RWALPacketData objects
+        /// </summary>
+        /// <returns></returns>
+        public List<RWALPacketData> GetRWALPacketData()
+        {
+            return (List<RWALPacketData>)detailRWALPacketItems;
+        }
+
+        /// <summary>
+        /// Run diagnostic method: gets the data from the data-base
+        /// </summary>
+        public override Diagnostic_Result Run()
+        {
+            if(detailRWALPacketItems != null)
+                detailRWALPacketItems.Clear();
+            DateTime StartTime = parentDiagnostic.StartTime;    
+            DateTime EndTime = parentDiagnostic.EndTime;
+            
+            DataAccessProviderFactory factory = new DataAccessProviderFactory();
+            using (IDataContext context = factory.GetDataContext())
+            {
+                detailRWALPacketItems = context.GetAll<RWALPacketData>(StartTime, EndTime);
+            }
+            return diagnosticResult;
+        }
+    }
+}

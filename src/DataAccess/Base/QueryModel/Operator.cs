@@ -1,0 +1,8 @@
+namespace EvnoTec.DataAccess.Base.QueryModel
+{
+    public enum QueryOperator
+    {
+        And,
+        Or
+    }
+}

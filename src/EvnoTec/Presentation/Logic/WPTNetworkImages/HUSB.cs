@@ -1,0 +1,6 @@
+namespace EvnoTec.Presentation.Logic.WPTNetworkImages
+{
+    public class HUSB : NWDevice
+    {
+    }
+}

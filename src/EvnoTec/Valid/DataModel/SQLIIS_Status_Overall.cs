@@ -1,0 +1,10 @@
+namespace EvnoTec.BusinessLogic.DataModel
+{
+    public enum SQLIIS_Status_Overall
+    {
+        OK,
+        NeedAttention,
+        NotRunning,
+        UNKNOWN
+    }
+}

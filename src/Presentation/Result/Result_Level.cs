@@ -1,0 +1,9 @@
+namespace EvnoTec.Presentation.Result
+{
+    public enum Result_Level
+    {
+        Main,
+        Tab,
+        Detail,
+    }
+}

@@ -1,0 +1,10 @@
+using System.Runtime.Serialization.Formatters;
+
+namespace EvnoTec.Presentation.Result
+{
+    public enum SerializedFormat
+    {
+        Binary,
+        Document
+    }
+}

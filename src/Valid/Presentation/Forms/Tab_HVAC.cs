@@ -1,0 +1,7 @@
+namespace EvnoTec.Presentation.Forms
+{
+    public enum Tab_HVAC
+    {
+        Calibration = 0,
+    }
+}

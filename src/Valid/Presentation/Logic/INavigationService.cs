@@ -1,0 +1,9 @@
+using System;
+
+namespace EvnoTec.Presentation.Logic
+{
+    public interface INavigationService
+    {
+        void NavigateTo(String url);
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvnoTec.Presentation.Logic.WPTNetworkImages
+{
+    public enum Graph_Orientation
+    {
+        Portrait,
+        Landscape,
+    }
+}
