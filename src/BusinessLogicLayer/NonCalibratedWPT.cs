@@ -1,16 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using EvnoTec.BusinessLogic.DataModel.Interface;
-using EvnoTec.Common;
 using EvnoTec.BusinessLogic.DataModel.Base;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.Base.QueryModel;
-using EvnoTec.DataAccess.Base.QueryModel.Field;
-using EvnoTec.DataAccess.Base.QueryModel.Parameter;
-using EvnoTec.DataAccess.Base.QueryModel.Parameter.Criteria;
-using EvnoTec.Common.Helpers;
-using EvnoTec.Common.Helper.Validation;
-using EvnoTec.Common.AsyncActivity;
 using System;
 
 namespace EvnoTec.BusinessLogic.DataModel

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.Base.QueryModel;
 using EvnoTec.BusinessLogic.DataModel;
@@ -262,6 +261,33 @@ namespace EvnoTec.DataAccess.SQLServer
 
             return failedPackets;
         }
+
+        #region Unsupported Methods
+        public IList<RWALFailedPacketData> GetAll()
+        {
+                throw new NotImplementedException();
+        }
+
+        public IList<RWALFailedPacketData> GetAllWithStat(out Dictionary<string, int> stat)
+        {
+                throw new NotImplementedException();
+        }
+
+        public IList<RWALFailedPacketData> GetAllWithStat(int interval, DateTime endTime, out Dictionary<string, int> stat)
+        {
+                throw new NotImplementedException();
+        }
+
+        public IList<RWALFailedPacketData> GetByCriteria(Query query)
+        {
+                throw new NotImplementedException();
+        }
+
+        public RWALFailedPacketData GetData()
+        {
+                throw new NotImplementedException();
+        }
+        #endregion
 
         public Dictionary<string, int> GetDataStatistics()
         { 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using EvnoTec.BusinessLogic.DataModel;
-using EvnoTec.BusinessLogic.ServiceModel.SYRAROAgentServiceReference;
 using EvnoTec.Presentation.Logic;
 using EvnoTec.Presentation.Forms;
 using System.Reflection;

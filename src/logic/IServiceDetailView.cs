@@ -16,7 +16,7 @@ namespace EvnoTec.Presentation.Logic
         { get; set; }
         bool BACnet
         { get; set; }
-        bool IxteDor
+        bool PGandE
         { get; set; }
         bool AntivirusInstalled
         { get; set; }

@@ -1,7 +1,5 @@
 using EvnoTec.DataAccess.Base;
 using EvnoTec.BusinessLogic.DataModel;
-using EvnoTec.PresentationLayer.View;
-using EvnoTec.Common.AsyncActivity;
 
 namespace EvnoTec.BusinessLogic.Diagnostics
 {

@@ -3,7 +3,6 @@ using System.Transactions;
 using System.Collections.Generic;
 using System.Linq;
 using EvnoTec.BusinessLogic.DataModel;
-using EvnoTec.BusinessLogic.Dao.Interfaces;
 using EvnoTec.DataAccess.Base;
 
 namespace EvnoTec.BusinessLogic.Diagnostics

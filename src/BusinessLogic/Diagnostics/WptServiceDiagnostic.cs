@@ -29,7 +29,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
         private void InitializeServiceCollection()
         {
             serviceCollection[Resources.SERVICE_DATA_COLLECTOR] = false;
-            serviceCollection[Resources.SERVICE_SelviZa] = false;
+            serviceCollection[Resources.SERVICE_PGnE] = false;
             serviceCollection[Resources.SERVICE_DIAGNOSTIC] = false;
             serviceCollection[Resources.SERVICE_CENTRAL] = false;
             serviceCollection[Resources.SERVICE_BCD] = false;
@@ -74,7 +74,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
         {
             InitializeServiceCollection();
             serviceCollection[Resources.SERVICE_DATA_COLLECTOR] = CheckServiceStatus(Resources.SERVICE_DATA_COLLECTOR);
-            serviceCollection[Resources.SERVICE_SelviZa] = CheckServiceStatus(Resources.SERVICE_SelviZa);
+            serviceCollection[Resources.SERVICE_PGnE] = CheckServiceStatus(Resources.SERVICE_PGnE);
             serviceCollection[Resources.SERVICE_DIAGNOSTIC] = CheckServiceStatus(Resources.SERVICE_DIAGNOSTIC);
             serviceCollection[Resources.SERVICE_CENTRAL] = CheckServiceStatus(Resources.SERVICE_CENTRAL);
             serviceCollection[Resources.SERVICE_BCD] = CheckServiceStatus(Resources.SERVICE_BCD);

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 
 using EvnoTec.BusinessLogic.DataModel.Base;
-using EvnoTec.BusinessLogic.DataModel.Mapper;
 
 namespace EvnoTec.BusinessLogic.DataModel
 {

@@ -30,7 +30,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             errorCriteria[Resources.STATUS_WEAK_RSSI_AVG] = Settings.Default.WeakRSSI_AVG_ErrorCriteia;
         }
 
-        public override EvnoTec.BusinessLogic.DataModel.Diagnostic_Result Run()
+        public override Diagnostic_Result Run()
         { 
             // clean up first
             if (detailItems != null)

@@ -1,11 +1,11 @@
-using EvnoTec.DataAccess.Base;
+using EvnoTec.DataAccess.SQLServer;
 
-namespace EvnoTec.DataAccess.SQLServer
+namespace EvnoTec.DataAccess.Base
 {
     /// <summary>
     /// Dataprovider factory for SQL SERVER
     /// </summary>
-    public sealed class DataProviderFactory : IDataProviderFactory
+    public sealed class DataAccessProviderFactory : IDataProviderFactory
     {
         /// <summary>
         /// Get data context.

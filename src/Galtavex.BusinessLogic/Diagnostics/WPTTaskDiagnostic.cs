@@ -9,7 +9,6 @@ using System.ServiceProcess;
 using System.Management;
 using System.IO;
 using System.Transactions;
-using EvnoTec.BusinessLogic.Utility;
 
 namespace EvnoTec.BusinessLogic.Diagnostics
 {

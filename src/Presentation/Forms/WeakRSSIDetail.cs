@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.Presentation.Forms;
-using EvnoTec.BusinessLogic.Dao.Interfaces;
 using EvnoTec.BusinessLogic.Diagnostics;
 
 namespace EvnoTec.Presentation.Forms

@@ -105,6 +105,33 @@ namespace EvnoTec.DataAccess.SQLServer
       return retListItems;
     }
 
+    #region Unsupported Methods
+    public IList<WPTFailedPacketData> GetAll()
+    {
+        throw new NotImplementedException();
+    }
+
+    public IList<WPTFailedPacketData> GetAllWithStat(out Dictionary<string, int> stat)
+    {
+        throw new NotImplementedException();
+    }
+
+    public IList<WPTFailedPacketData> GetAllWithStat(int interval, DateTime endTime, out Dictionary<string, int> stat)
+    {
+        throw new NotImplementedException();
+    }
+
+    public IList<WPTFailedPacketData> GetByCriteria(Query query)
+    {
+        throw new NotImplementedException();
+    }
+
+    public WPTFailedPacketData GetData()
+    {
+        throw new NotImplementedException();
+    }
+    #endregion
+
     #endregion IDataMapper Members
 
     #region IDataStatisticsProviding Members

@@ -6,7 +6,6 @@ using System.Data.Common;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.Base.QueryModel;
-using EvnoTec.Presentation.View.Logic.Config;
 
 namespace EvnoTec.DataAccess.SQLServer
 {
@@ -177,6 +176,38 @@ namespace EvnoTec.DataAccess.SQLServer
             stat = DataStatistics;
             return dataList;
         }
+
+        #region Unsupported Methods
+        public IList<WPTNodeDUP> GetAll()
+        {
+                throw new NotImplementedException();
+        }
+
+        public IList<WPTNodeDUP> GetAll(DateTime startTime, DateTime endTime)
+        {
+                throw new NotImplementedException();
+        }
+
+        public IList<WPTNodeDUP> GetAllWithStat(out Dictionary<string, int> stat)
+        {
+                throw new NotImplementedException();
+        }
+
+        public IList<WPTNodeDUP> GetAllWithStat(ref DateTime startTime, ref DateTime endTime, out Dictionary<string, int> stat)
+        {
+                throw new NotImplementedException();
+        }
+
+        public IList<WPTNodeDUP> GetByCriteria(Query query)
+        {
+                throw new NotImplementedException();
+        }
+
+        public WPTNodeDUP GetData()
+        {
+                throw new NotImplementedException();
+        }
+        #endregion
 
         public Dictionary<string, int> GetDataStatistics()
         {

@@ -1,7 +1,6 @@
 using System.ServiceModel;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
-using EvnoTec.DataAccess.Base.ActiveTransaction;
 using EvnoTec.DataAccess.Base.QueryModel;
 using System.Globalization;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using EvnoTec.PresentationLayer.View;
 using EvnoTec.BusinessLogic.DataModel;
-using EvnoTec.Resources;
 
 namespace EvnoTec.Presentation.Logic
 {

@@ -796,16 +796,16 @@ namespace EvnoTec.Presentation.Logic
         private void SetInstallationResultData()
         {
             InstallationViewPresenter installationView = (InstallationViewPresenter)hierarchyService.GetChild((int)Main_TabPages.Installation);
-            mainResult.InstallationDiagnostic.DatabaseDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Installation_Item_Diagnostics.InstallationDiagnostic_Database];
+            mainResult.InstallationDiagnostic.DatabaseDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Tab_Installation.DB];
             mainResult.InstallationDiagnostic.DatabaseDiagnostic.Summary = installationView.View.DBSummary;
 
-            mainResult.InstallationDiagnostic.WPTTallyDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Installation_Item_Diagnostics.InstallationDiagnostic_WPTTally];
+            mainResult.InstallationDiagnostic.WPTTallyDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Tab_Installation.WPT];
             mainResult.InstallationDiagnostic.WPTTallyDiagnostic.Summary = installationView.View.WPTSummary;
 
-            mainResult.InstallationDiagnostic.RWALTallyDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Installation_Item_Diagnostics.InstallationDiagnostic_RWALTally];
+            mainResult.InstallationDiagnostic.RWALTallyDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Tab_Installation.RWAL];
             mainResult.InstallationDiagnostic.RWALTallyDiagnostic.Summary = installationView.View.RWALSummary;
 
-            mainResult.InstallationDiagnostic.DuplicationDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Installation_Item_Diagnostics.InstallationDiagnostic_Duplication];
+            mainResult.InstallationDiagnostic.DuplicationDiagnostic.DiagnosticResult = (int)installationView.itemDiagnosticStatus[(int)Tab_Installation.DUP];
             mainResult.InstallationDiagnostic.DuplicationDiagnostic.Summary = installationView.View.DuplicateSummary;
         }
 
@@ -814,16 +814,16 @@ namespace EvnoTec.Presentation.Logic
             if (isOnSYRARO)
             {
                 ServerViewPresenter serverView = (ServerViewPresenter)hierarchyService.GetChild((int)Main_TabPages.Server);
-                mainResult.ServerDiagnostic.ServiceDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Server_Item_Diagnostics.ServerDiagnostic_Service];
+                mainResult.ServerDiagnostic.ServiceDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Tab_Server.Service];
                 mainResult.ServerDiagnostic.ServiceDiagnostic.Summary = serverView.View.ServiceSummary;
 
-                mainResult.ServerDiagnostic.TaskDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Server_Item_Diagnostics.ServerDiagnostic_Task];
+                mainResult.ServerDiagnostic.TaskDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Tab_Server.Task];
                 mainResult.ServerDiagnostic.TaskDiagnostic.Summary = serverView.View.TaskSummary;
 
-                mainResult.ServerDiagnostic.SQLIISDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Server_Item_Diagnostics.ServerDiagnostic_SQLIIS];
+                mainResult.ServerDiagnostic.SQLIISDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Tab_Server.SQLIIS];
                 mainResult.ServerDiagnostic.SQLIISDiagnostic.Summary = serverView.View.SQLIISSummary;
 
-                mainResult.ServerDiagnostic.CentralServerDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Server_Item_Diagnostics.ServerDiagnostic_CentralServer];
+                mainResult.ServerDiagnostic.CentralServerDiagnostic.DiagnosticResult = (int)serverView.itemDiagnosticStatus[(int)Tab_Server.Connection];
                 mainResult.ServerDiagnostic.CentralServerDiagnostic.Summary = serverView.View.CentralSummary;
             }
             else
@@ -845,29 +845,29 @@ namespace EvnoTec.Presentation.Logic
         private void SetSystemResultData()
         {
             SystemViewPresenter systemView = (SystemViewPresenter)hierarchyService.GetChild((int)Main_TabPages.System);
-            mainResult.SystemDiagnostic.HighHopDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)System_Item_Diagnostics.SystemDiagnostic_HighHop];
+            mainResult.SystemDiagnostic.HighHopDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)Tab_System.HOP];
             mainResult.SystemDiagnostic.HighHopDiagnostic.Summary = systemView.View.HighHopSummary;
 
-            mainResult.SystemDiagnostic.FailedPacketDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)System_Item_Diagnostics.SystemDiagnostic_FailedPacket];
+            mainResult.SystemDiagnostic.FailedPacketDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)Tab_System.Failed];
             mainResult.SystemDiagnostic.FailedPacketDiagnostic.Summary = systemView.View.FailedPacketSummary;
 
-            mainResult.SystemDiagnostic.HighWPTDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)System_Item_Diagnostics.SystemDiagnostic_HighWPT];
+            mainResult.SystemDiagnostic.HighWPTDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)Tab_System.WPT];
             mainResult.SystemDiagnostic.HighWPTDiagnostic.Summary = systemView.View.HighWPTSummary;
 
-            mainResult.SystemDiagnostic.WeakRSSIDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)System_Item_Diagnostics.SystemDiagnostic_WeakRSSI];
+            mainResult.SystemDiagnostic.WeakRSSIDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)Tab_System.RSSI];
             mainResult.SystemDiagnostic.WeakRSSIDiagnostic.Summary = systemView.View.RSSISummary;
 
-            mainResult.SystemDiagnostic.SWUpdateDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)System_Item_Diagnostics.SystemDiagnostic_SoftUpdate];
+            mainResult.SystemDiagnostic.SWUpdateDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)Tab_System.SW];
             mainResult.SystemDiagnostic.SWUpdateDiagnostic.Summary = systemView.View.SWUpdateSummary;
 
-            mainResult.SystemDiagnostic.FWVersionDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)System_Item_Diagnostics.SystemDiagnostic_FWVersion];
+            mainResult.SystemDiagnostic.FWVersionDiagnostic.DiagnosticResult = (int)systemView.itemDiagnosticStatus[(int)Tab_System.FW];
             mainResult.SystemDiagnostic.FWVersionDiagnostic.Summary = systemView.View.FWVersionSummary;
         }
 
         private void SetHVACResultData()
         {
             HVACViewPresenter hvacView = (HVACViewPresenter)hierarchyService.GetChild((int)Main_TabPages.HVAC);
-            mainResult.HVACDiagnostic.NodeCalibrationDiagnostic.DiagnosticResult = (int)hvacView.itemDiagnosticStatus[(int)HVAC_Item_Diagnostics.HVACDiagnostic_Calibration];
+            mainResult.HVACDiagnostic.NodeCalibrationDiagnostic.DiagnosticResult = (int)hvacView.itemDiagnosticStatus[(int)Tab_HVAC.Calibration];
             mainResult.HVACDiagnostic.NodeCalibrationDiagnostic.Summary = hvacView.View.CalibrationSummary;
         }
 

@@ -67,7 +67,7 @@ namespace EvnoTec.Presentation.Logic
 		{
 			try
 			{
-				if (this.CurrentRunState == RunState.Ready)
+				if (this.CurrentRunState == Diagnostic_Run_Status.NeverRun)
 				{
                     view.ShowUploadProgrssBar(false);
                     view.DBBackupFilePath = Resources.DEFAULT_DB_BACKUP_FILEPATH;

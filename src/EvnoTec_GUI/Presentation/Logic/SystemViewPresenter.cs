@@ -86,7 +86,7 @@ namespace EvnoTec.Presentation.Logic
         {
             try
             {
-                if (this.CurrentRunState == RunState.Ready)
+                if (this.CurrentRunState == Diagnostic_Run_Status.NeverRun)
                 {
                     view.HighHopSummary = string.Empty;
                     view.FailedPacketSummary = string.Empty;
@@ -150,7 +150,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.HighHopSummary = itemEngine.DiagnosticSummary;
                 view.HighHopItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_System.HighHopCheckTab] = result;
+                itemDiagnosticStatus[(int)Tab_System.HOP] = result;
                 if (result == Diagnostic_Result.OK)
                 {
                     view.HighHopCheckVisible = false;
@@ -167,7 +167,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.FailedPacketSummary = itemEngine.DiagnosticSummary;
                 view.FailedPacketItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_System.FailedPacketCheckTab] = result;
+                itemDiagnosticStatus[(int)Tab_System.Failed] = result;
                 if (result == Diagnostic_Result.OK)
                 {
                     view.FailedPacketCheckVisible = false;
@@ -197,7 +197,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.HighWPTSummary = itemEngine.DiagnosticSummary;
                 view.HighWPTItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_System.HighWPTCheckTab] = result;
+                itemDiagnosticStatus[(int)Tab_System.WPT] = result;
                 if (result == Diagnostic_Result.OK)
                 {
                     view.HighWPTCheckVisible = false;
@@ -226,7 +226,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.RSSISummary = itemEngine.DiagnosticSummary;
                 view.RSSIItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_System.RSSICheckTab] = result;
+                itemDiagnosticStatus[(int)Tab_System.RSSI] = result;
                 if (result == Diagnostic_Result.OK)
                 {
                     view.RSSICheckVisible = false;
@@ -244,7 +244,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.SWUpdateSummary = itemEngine.DiagnosticSummary;
                 view.SWUpdateItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_System.SWUpdateCheckTab] = result;
+                itemDiagnosticStatus[(int)Tab_System.SW] = result;
                 if (result == Diagnostic_Result.OK)
                 {
                     view.SWUpdateCheckVisible = false;
@@ -258,7 +258,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.FWVersionSummary = itemEngine.DiagnosticSummary;
                 view.FWVersionItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_System.FWVersionCheckTab] = result;
+                itemDiagnosticStatus[(int)Tab_System.FW] = result;
                 if (result == Diagnostic_Result.OK)
                 {
                     view.FWVersionCheckVisible = false;

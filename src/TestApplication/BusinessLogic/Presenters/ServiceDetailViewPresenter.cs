@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 
-using EvnoTec.Domain;
 using EvnoTec.Properties;
-using EvnoTec.SystemLibrary;
 using EvnoTec.Presentation.Result;
 
 namespace EvnoTec.Presentation.Logic

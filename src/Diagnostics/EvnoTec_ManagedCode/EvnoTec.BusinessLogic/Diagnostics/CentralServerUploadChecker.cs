@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using EvnoTec.Common;
 using System.Net;
 using System.ServiceModel.Configuration;
 using System.Configuration;

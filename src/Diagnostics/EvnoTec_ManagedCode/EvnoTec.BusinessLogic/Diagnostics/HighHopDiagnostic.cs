@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvnoTec.Common;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.Properties;

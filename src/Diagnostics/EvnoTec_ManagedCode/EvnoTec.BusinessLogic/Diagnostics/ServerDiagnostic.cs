@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using EvnoTec.Common;
 using EvnoTec.BusinessLogic.DataModel;
 
 namespace EvnoTec.BusinessLogic.Diagnostics

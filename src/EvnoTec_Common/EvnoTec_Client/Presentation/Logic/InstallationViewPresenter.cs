@@ -66,7 +66,7 @@ namespace EvnoTec.Presentation.Logic
         {
             try
             {
-                if (CurrentRunState == RunState.Stop)
+                if (CurrentRunState == Diagnostic_Run_Status.NeverRun)
                 {
                     view.DBSummary = string.Empty;
                     view.WPTSummary = string.Empty;
@@ -124,7 +124,7 @@ namespace EvnoTec.Presentation.Logic
                 DBError = false;
                 view.DBSummary = itemEngine.DiagnosticSummary;
                 view.DatabaseItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_Installation.DBDiagnostic] = result;        // to determine summary result and also to check any errors
+                itemDiagnosticStatus[(int)Tab_Installation.DB] = result;        // to determine summary result and also to check any errors
                 if (result == Diagnostic_Result.OK)
                 {
                     view.DBCheckVisible = false;
@@ -161,7 +161,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.WPTSummary = itemEngine.DiagnosticSummary;
                 view.WPTItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_Installation.WPTTallyDiagnostic] = result;  // to determine summary result  and also to check any errors
+                itemDiagnosticStatus[(int)Tab_Installation.WPT] = result;  // to determine summary result  and also to check any errors
                 if (result == Diagnostic_Result.OK)
                 {
                     view.WPTCheckVisible = false;
@@ -187,7 +187,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.RWALSummary = itemEngine.DiagnosticSummary;
                 view.RWALItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_Installation.RWALTallyDiagnostic] = result;  // to determine summary result  and also to check any errors
+                itemDiagnosticStatus[(int)Tab_Installation.RWAL] = result;  // to determine summary result  and also to check any errors
                 if (result == Diagnostic_Result.OK)
                 {
                     view.RWALCheckVisible = false;
@@ -213,7 +213,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 view.DuplicateSummary = itemEngine.DiagnosticSummary;
                 view.DuplicateItemImage((int)result);
-                itemDiagnosticStatus[(int)Tab_Installation.DUPDiagnostic] = result;  // to determine summary result and also to check any errors
+                itemDiagnosticStatus[(int)Tab_Installation.DUP] = result;  // to determine summary result and also to check any errors
                 if (result == Diagnostic_Result.OK)
                 {
                     view.DuplicateCheckVisible = false;

@@ -1,0 +1,9 @@
+namespace EvnoTec.DataAccess.Base
+{
+    /// <summary>
+    /// Map of the entity types handled by a data context.
+    /// </summary>
+    public class TypeMap
+    {
+    }
+}

@@ -1,0 +1,32 @@
+#!/usr/bin/env bash
+# Builds the program, its stand-ins and the tests, starts the stand-ins the tests need, runs every test under Mono
+# inside Xvfb, prints "N passed, N failed" and stops the stand-ins. Exits non-zero when a test fails.
+set -u
+root=$(cd "$(dirname "$0")/.." && pwd)
+cd "$root"
+export SYRARO_STUBS=${SYRARO_STUBS:-/tmp/syraro-stubs}
+mkdir -p "$SYRARO_STUBS"
+
+dotnet build EvnoTec.slnx -nologo -v q -clp:NoSummary || exit 1
+trap 'stubs/SqlServer/stop.sh; stubs/CentralServer/stop.sh' EXIT
+stubs/SqlServer/start.sh || exit 1
+stubs/CentralServer/start.sh >/dev/null || exit 1
+
+# Mono loads the Windows stand-ins instead of its own System.ServiceProcess and System.Management
+export MONO_PATH="$root/stubs/Windows/bin"
+export PATH="$root/stubs/Windows:$PATH"
+export SYRARO_WINDOWS_STATE="$root/stubs/Windows/state"
+runner=$(find ~/.nuget/packages/xunit.runner.console -path '*tools/net48/xunit.console.exe' | head -n 1)
+results="$SYRARO_STUBS/test-results.xml"
+rm -f "$results"
+xvfb-run -a mono "$runner" tests/EvnoTec.Tests/bin/Debug/net48/EvnoTec.Tests.dll -nologo -noColor -parallel none -xml "$results"
+status=$?
+python3 - "$results" <<'PY'
+import sys, xml.etree.ElementTree as ET
+try:
+    a = ET.parse(sys.argv[1]).getroot().find('assembly')
+    print('%s passed, %d failed, %s skipped' % (a.get('passed'), int(a.get('failed')) + int(a.get('errors')), a.get('skipped')))
+except Exception:
+    print('0 passed, 1 failed')
+PY
+exit $status
