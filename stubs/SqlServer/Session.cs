@@ -24,7 +24,7 @@ class Session(TcpClient client, Options o, ushort spid)
     static readonly object RestoreLock = new();
 
     readonly NetworkStream s = client.GetStream();
-    TdsWriter w = null!;
+    readonly TdsWriter w = new(client.GetStream()) { Spid = spid };
     NpgsqlConnection? pg;
     int gen = -1;
     HashSet<string> tinyints = [];
@@ -32,25 +32,26 @@ class Session(TcpClient client, Options o, ushort spid)
 
     public void Run()
     {
-        w = new TdsWriter(s) { Spid = spid };
         try
         {
-            if (TdsReader.ReadMessage(s).Result is not { Type: 0x12 }) return;
+            if (TdsReader.ReadMessage(s) is not { Type: 0x12 }) return;
             PreLogin();
-            if (TdsReader.ReadMessage(s).Result is not { Type: 0x10 } login || !Login(login.Data)) return;
-            while (TdsReader.ReadMessage(s).Result is { } m)
+            if (TdsReader.ReadMessage(s) is not { Type: 0x10 } login || !Login(login.Data)) return;
+            while (TdsReader.ReadMessage(s) is { } m)
             {
-                var r = new TdsReader(new MemoryStream(m.Data));
                 switch (m.Type)
                 {
                     case 0x01: Batch(m.Data); break;
-                    case 0x03: Rpc(r); break;
+                    case 0x03: Rpc(new TdsReader(new MemoryStream(m.Data))); break;
                     case 0x06: w.Done(TdsWriter.Attention, 0, 0); w.Flush(true); break;
                     default: Fail(new TSqlException(40000, $"TDS request type 0x{m.Type:X2} is not supported by this stand-in.")); break;
                 }
             }
         }
-        catch (Exception e) when (e is IOException or SocketException or ObjectDisposedException) { }
+        catch (Exception e)
+        {
+            if (e is not (IOException or SocketException or ObjectDisposedException)) Console.WriteLine($"spid {spid}: connection dropped: {e}");
+        }
         finally
         {
             pg?.Dispose();
@@ -132,7 +133,7 @@ class Session(TcpClient client, Options o, ushort spid)
     {
         Guarded(() =>
         {
-            r.Skip(BitConverter.ToInt32([r.Byte(), r.Byte(), r.Byte(), r.Byte()]) - 4);   // ALL_HEADERS
+            r.Skip(r.I32() - 4);   // ALL_HEADERS
             int nameLength = r.U16();
             string proc = nameLength == 0xFFFF ? (r.U16() == 10 ? "sp_executesql" : "?") : r.Chars(nameLength);
             r.Skip(2);
@@ -201,7 +202,10 @@ class Session(TcpClient client, Options o, ushort spid)
             {
                 var v = new object?[r.FieldCount];
                 for (int i = 0; i < v.Length; i++)
-                    v[i] = r.IsDBNull(i) ? null : r.GetValue(i) is DateTime { Kind: DateTimeKind.Utc } t ? t.ToLocalTime() : r.GetValue(i);
+                {
+                    var x = r.IsDBNull(i) ? null : r.GetValue(i);
+                    v[i] = x is DateTime { Kind: DateTimeKind.Utc } t ? t.ToLocalTime() : x;
+                }
                 rows.Add(v);
             }
             var schema = r.GetColumnSchema();

@@ -2,6 +2,7 @@
 using System.Buffers.Binary;
 using System.Numerics;
 using System.Text;
+using NpgsqlTypes;
 
 namespace SqlServerStandIn;
 
@@ -165,39 +166,36 @@ class TdsWriter(Stream stream)
 // Reads a client message (packets up to the one with EOM) and decodes RPC parameter values.
 class TdsReader(Stream stream)
 {
-    public static async Task<(byte Type, byte[] Data)?> ReadMessage(Stream stream)
+    // null when the client has closed the connection
+    public static (byte Type, byte[] Data)? ReadMessage(Stream stream)
     {
         var data = new MemoryStream();
         var head = new byte[8];
-        byte type;
-        while (true)
+        try
         {
-            if (!await ReadExactly(stream, head)) return null;
-            type = head[0];
-            var body = new byte[((head[2] << 8) | head[3]) - 8];
-            if (!await ReadExactly(stream, body)) return null;
-            data.Write(body);
-            if ((head[1] & 1) != 0) return (type, data.ToArray());
+            while (true)
+            {
+                stream.ReadExactly(head);
+                var body = new byte[((head[2] << 8) | head[3]) - 8];
+                stream.ReadExactly(body);
+                data.Write(body);
+                if ((head[1] & 1) != 0) return (head[0], data.ToArray());
+            }
         }
-    }
-
-    static async Task<bool> ReadExactly(Stream s, byte[] b)
-    {
-        try { await s.ReadExactlyAsync(b); return true; }
-        catch (EndOfStreamException) { return false; }
-        catch (IOException) { return false; }
+        catch (Exception e) when (e is EndOfStreamException or IOException) { return null; }
     }
 
     readonly BinaryReader r = new(stream, Encoding.Unicode);
     public bool AtEnd => stream.Position >= stream.Length;
     public byte Byte() => r.ReadByte();
     public int U16() => r.ReadUInt16();
+    public int I32() => r.ReadInt32();
     public string Chars(int n) => Encoding.Unicode.GetString(r.ReadBytes(2 * n));
     public void Skip(int n) => r.ReadBytes(n);
 
     // One TYPE_INFO and value; kind is how the value is bound for PostgreSQL (Unknown for strings: PostgreSQL infers
     // the type from where the parameter stands, e.g. a datetime column).
-    public object? Value(out NpgsqlTypes.NpgsqlDbType kind)
+    public object? Value(out NpgsqlDbType kind)
     {
         byte type = Byte();
         switch (type)
@@ -205,25 +203,25 @@ class TdsReader(Stream stream)
             case 0x26:
             {
                 int max = Byte(), len = Byte();
-                kind = max <= 2 ? NpgsqlTypes.NpgsqlDbType.Smallint : max == 4 ? NpgsqlTypes.NpgsqlDbType.Integer : NpgsqlTypes.NpgsqlDbType.Bigint;
+                kind = max <= 2 ? NpgsqlDbType.Smallint : max == 4 ? NpgsqlDbType.Integer : NpgsqlDbType.Bigint;
                 return len switch { 0 => null, 1 => (short)Byte(), 2 => r.ReadInt16(), 4 => r.ReadInt32(), _ => r.ReadInt64() };
             }
             case 0x68:
                 Byte();
-                kind = NpgsqlTypes.NpgsqlDbType.Boolean;
+                kind = NpgsqlDbType.Boolean;
                 return Byte() == 0 ? null : (object)(Byte() != 0);
             case 0x6D:
             {
                 Byte();
                 int len = Byte();
-                kind = NpgsqlTypes.NpgsqlDbType.Double;
+                kind = NpgsqlDbType.Double;
                 return len switch { 0 => null, 4 => (double)r.ReadSingle(), _ => r.ReadDouble() };
             }
             case 0x6A or 0x6C:
             {
                 Byte(); Byte();
                 int scale = Byte(), len = Byte();
-                kind = NpgsqlTypes.NpgsqlDbType.Numeric;
+                kind = NpgsqlDbType.Numeric;
                 if (len == 0) return null;
                 bool positive = Byte() == 1;
                 var mag = new BigInteger(r.ReadBytes(len - 1), isUnsigned: true);
@@ -234,7 +232,7 @@ class TdsReader(Stream stream)
             {
                 Byte();
                 int len = Byte();
-                kind = NpgsqlTypes.NpgsqlDbType.Timestamp;
+                kind = NpgsqlDbType.Timestamp;
                 if (len == 0) return null;
                 if (len == 4) return new DateTime(1900, 1, 1).AddDays(r.ReadUInt16()).AddMinutes(r.ReadUInt16());
                 int days = r.ReadInt32();
@@ -244,7 +242,7 @@ class TdsReader(Stream stream)
             case 0x2A or 0x28:
             {
                 int scale = type == 0x2A ? Byte() : 0, len = Byte();
-                kind = type == 0x2A ? NpgsqlTypes.NpgsqlDbType.Timestamp : NpgsqlTypes.NpgsqlDbType.Date;
+                kind = type == 0x2A ? NpgsqlDbType.Timestamp : NpgsqlDbType.Date;
                 if (len == 0) return null;
                 long time = 0;
                 for (int i = 0; i < len - 3; i++) time |= (long)Byte() << (8 * i);
@@ -256,7 +254,7 @@ class TdsReader(Stream stream)
                 int max = U16();
                 Skip(5);
                 var enc = type is 0xE7 or 0xEF ? Encoding.Unicode : Encoding.Latin1;
-                kind = NpgsqlTypes.NpgsqlDbType.Unknown;
+                kind = NpgsqlDbType.Unknown;
                 if (max != 0xFFFF) { int len = U16(); return len == 0xFFFF ? null : enc.GetString(r.ReadBytes(len)); }
                 if (r.ReadUInt64() == ulong.MaxValue) return null;
                 var text = new MemoryStream();
@@ -265,10 +263,10 @@ class TdsReader(Stream stream)
             }
             case 0x63:   // ntext: what the client sends for a statement text over 4000 characters
             {
-                r.ReadInt32();
+                I32();
                 Skip(5);
-                kind = NpgsqlTypes.NpgsqlDbType.Unknown;
-                int len = r.ReadInt32();
+                kind = NpgsqlDbType.Unknown;
+                int len = I32();
                 return len == -1 ? null : Encoding.Unicode.GetString(r.ReadBytes(len));
             }
             default:

@@ -107,7 +107,7 @@ CREATE TABLE WPT_FwdChannelData (ID serial PRIMARY KEY, RawDataID integer, Netwo
 CREATE TABLE WPT_FCDHistory (ID integer PRIMARY KEY, NetworkID smallint NOT NULL, OrginatorID integer NOT NULL,
   AmbientTemp decimal(5,1), SetTemp tinyint, Pressure decimal(5,2), RoutingInfo varchar(100), CreatedTime timestamp(3) NOT NULL);
 CREATE TABLE WPT_FCDNetworkStatus (ID serial PRIMARY KEY, OrginatorID integer NOT NULL, NetworkID smallint NOT NULL,
-  ParentID integer, CreatedTime timestamp(3) NOT NULL);
+  CreatedTime timestamp(3) NOT NULL);
 CREATE TABLE WPT_NodeCurrentSetpoint (NodeID integer NOT NULL, NetworkID smallint NOT NULL, OccState tinyint NOT NULL,
   SetPointTemperature tinyint, CreatedTime timestamp(3) NOT NULL DEFAULT localtimestamp(3), PRIMARY KEY (NodeID, NetworkID, OccState));
 CREATE TABLE WPT_BwdChannelData (ID serial PRIMARY KEY, NodeID integer NOT NULL, NetworkID smallint NOT NULL,

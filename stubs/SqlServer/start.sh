@@ -26,8 +26,8 @@ nohup dotnet "$here/bin/Release/net10.0/SqlServer.dll" --listen 127.0.0.1:1433 -
   >"$state/endpoint.log" 2>&1 </dev/null &
 echo $! >"$state/endpoint.pid"
 for _ in $(seq 300); do
-  if (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then exit 0; fi
   kill -0 "$(cat "$state/endpoint.pid")" 2>/dev/null || break
+  if grep -q listening "$state/endpoint.log" && (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then exit 0; fi
   sleep 0.1
 done
 echo "SQL Server stand-in did not start; see $state/endpoint.log" >&2

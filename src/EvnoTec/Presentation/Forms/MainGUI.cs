@@ -258,16 +258,12 @@ namespace EvnoTec.Presentation.Forms
             isOnSYRARO = presenter.IsOnSYRARO();
             presenter.EnableOnSYRAROActions(isOnSYRARO, true);
 
-            // Show the newest saved result
-            string dataXMLFolder = Path.GetDirectoryName(Resources.DEFAULT_REPORT_FILEPATH);
-            if (Directory.Exists(dataXMLFolder))
+            // Show the newest saved result, from where the presenter saves them
+            FileInfo newest = new DirectoryInfo(GetDataXMLFolder()).GetFiles(Resources.DATA_XML_PREFIX + "*.xml")
+                .OrderByDescending(file => file.LastWriteTime).FirstOrDefault();
+            if (newest != null)
             {
-                FileInfo newest = new DirectoryInfo(dataXMLFolder).GetFiles(Resources.DATA_XML_PREFIX + "*.xml")
-                    .OrderByDescending(file => file.LastWriteTime).FirstOrDefault();
-                if (newest != null)
-                {
-                    LoadDataIntoForm(newest.FullName, true);
-                }
+                LoadDataIntoForm(newest.FullName, true);
             }
         }
 
@@ -305,12 +301,21 @@ namespace EvnoTec.Presentation.Forms
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 dialog.Filter = "XML files (*.xml)|*.xml";
-                dialog.InitialDirectory = Path.GetDirectoryName(Resources.DEFAULT_REPORT_FILEPATH);
+                dialog.InitialDirectory = GetDataXMLFolder();
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
                     LoadDataIntoForm(dialog.FileName, false);
                 }
             }
+        }
+
+        /// <summary>
+        /// The folder of the saved results: the folder of the default report, else the working folder.
+        /// </summary>
+        private static string GetDataXMLFolder()
+        {
+            string dataXMLFolder = Path.GetDirectoryName(Resources.DEFAULT_REPORT_FILEPATH);
+            return Directory.Exists(dataXMLFolder) ? dataXMLFolder : Directory.GetCurrentDirectory();
         }
 
         private void LoadDataIntoForm(string dataXMLFilePath, bool bInitialLoading)
