@@ -41,6 +41,23 @@ namespace EvnoTec.Tests
             return form;
         }
 
+        /// <summary>
+        /// Makes the working folder a SYRARO server: the host files of stubs/Host, and the Windows state files of
+        /// stubs/Windows/state copied to the folder "state", which the Windows stand-ins read from then on.
+        /// </summary>
+        public static string SetUpSYRAROHost()
+        {
+            string stubs = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
+            System.Diagnostics.Process.Start("sh", "\"" + stubs + "/Host/setup.sh\" .").WaitForExit();
+            string state = System.IO.Directory.CreateDirectory("state").FullName;
+            foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.Combine(stubs, "Windows/state")))
+            {
+                System.IO.File.Copy(file, System.IO.Path.Combine(state, System.IO.Path.GetFileName(file)));
+            }
+            Environment.SetEnvironmentVariable("SYRARO_WINDOWS_STATE", state);
+            return state;
+        }
+
         public static T Tab<T>(MainGUI form, Main_TabPages tabPage) where T : BaseViewPresenter
         {
             return (T)form.GetPresenter().Hierarchy.GetChild((int)tabPage);
