@@ -16,10 +16,13 @@ stubs/CentralServer/start.sh >/dev/null || exit 1
 export MONO_PATH="$root/stubs/Windows/bin"
 export PATH="$root/stubs/Windows:$PATH"
 export SYRARO_WINDOWS_STATE="$root/stubs/Windows/state"
-runner=$(find ~/.nuget/packages/xunit.runner.console -path '*tools/net48/xunit.console.exe' | head -n 1)
+# The runner starts from the tests' folder, so that Application.StartupPath holds the report sheets as beside the tool
+bin=tests/EvnoTec.Tests/bin/Debug/net48
+cp "$(dirname "$(find ~/.nuget/packages/xunit.runner.console -path '*tools/net48/xunit.console.exe' | head -n 1)")"/* "$bin"/
+runner="$bin/xunit.console.exe"
 results="$SYRARO_STUBS/test-results.xml"
 rm -f "$results"
-xvfb-run -a mono "$runner" tests/EvnoTec.Tests/bin/Debug/net48/EvnoTec.Tests.dll -nologo -noColor -parallel none -xml "$results"
+xvfb-run -a mono "$runner" "$bin/EvnoTec.Tests.dll" -nologo -noColor -parallel none -xml "$results"
 status=$?
 python3 - "$results" <<'PY'
 import sys, xml.etree.ElementTree as ET

@@ -31,7 +31,7 @@ namespace EvnoTec.Tests
             Assert.Equal("V1.1.3", form.MainSYRAROVersion);
             Assert.Equal("v02.05", form.MainHUSBVersion);
 
-            // A core service and IIS stop, the antivirus goes, the restart task fails
+            // A core service and IIS stop, the antivirus goes, the cleanup task fails (the restart log still shows the restart)
             File.WriteAllText(Path.Combine(state, "services.txt"), File.ReadAllText(Path.Combine(state, "services.txt"))
                 .Replace("WPT_DiagnosticService=Running", "WPT_DiagnosticService=Stopped").Replace("W3SVC=Running", "W3SVC=Stopped"));
             File.WriteAllText(Path.Combine(state, "wmi.txt"), File.ReadAllText(Path.Combine(state, "wmi.txt")).Replace("[AntivirusProduct]", "[OtherProduct]"));
@@ -45,7 +45,7 @@ namespace EvnoTec.Tests
             Assert.Equal(Diagnostic_Result.Error, server.itemDiagnosticStatus[(int)Tab_Server.SQLIIS]);
             Assert.Equal(SQLIIS_Status_Overall.NotRunning, MainViewPresenter.mainResult.ServerDiagnostic.SQLIISDiagnostic.DetailResult[1].StatusEnum);
             Assert.Equal(Diagnostic_Result.Error, server.itemDiagnosticStatus[(int)Tab_Server.Task]);
-            Assert.Equal(Task_Status_Overall.Failed, MainViewPresenter.mainResult.ServerDiagnostic.TaskDiagnostic.DetailResult[0].OverallStatusEnum);
+            Assert.Equal(Task_Status_Overall.Failed, MainViewPresenter.mainResult.ServerDiagnostic.TaskDiagnostic.DetailResult[1].OverallStatusEnum);
             Assert.Equal((int)Diagnostic_Result.Error, form.ServerTabPageImage);
         }
 
