@@ -18,6 +18,9 @@ dotnet build "$here/CentralServer.csproj" -nologo -v q -c Release -o "$here/bin/
     -nodeReuse:false -p:UseSharedCompilation=false >"$data/build.log" 2>&1 \
     || { cat "$data/build.log"; exit 1; }
 
+# the sample SYRARO site (stubs/SqlServer/data.sql) was issued its id by the central server
+[ -f "$data/sites.txt" ] || printf '1001\t2026-01-01 00:00:00\n' >"$data/sites.txt"
+
 nohup dotnet "$here/bin/out/CentralServer.dll" "$port" >"$data/server.log" 2>&1 &
 echo $! >"$data/server.pid"
 

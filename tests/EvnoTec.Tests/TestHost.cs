@@ -47,15 +47,24 @@ namespace EvnoTec.Tests
         /// </summary>
         public static string SetUpSYRAROHost()
         {
-            string stubs = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
-            System.Diagnostics.Process.Start("sh", "\"" + stubs + "/Host/setup.sh\" .").WaitForExit();
+            RunStubScript("Host/setup.sh", ".");
             string state = System.IO.Directory.CreateDirectory("state").FullName;
-            foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.Combine(stubs, "Windows/state")))
+            foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.Combine(Stubs, "Windows/state")))
             {
                 System.IO.File.Copy(file, System.IO.Path.Combine(state, System.IO.Path.GetFileName(file)));
             }
             Environment.SetEnvironmentVariable("SYRARO_WINDOWS_STATE", state);
             return state;
+        }
+
+        private static readonly string Stubs = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
+
+        /// <summary>
+        /// Runs a script of the stand-ins, e.g. to stop and start one.
+        /// </summary>
+        public static void RunStubScript(string script, string arguments = "")
+        {
+            System.Diagnostics.Process.Start("sh", "\"" + System.IO.Path.Combine(Stubs, script) + "\" " + arguments).WaitForExit();
         }
 
         public static T Tab<T>(MainGUI form, Main_TabPages tabPage) where T : BaseViewPresenter

@@ -51,7 +51,7 @@ namespace EvnoTec.Presentation.Forms
         /// </summary>
         public void AddContentForm(Form content)
         {
-            AddContentForm(content, content == null ? DEFAULT_WIDTH : content.Width);
+            AddContentForm(content, content == null ? DEFAULT_WIDTH : content.ClientSize.Width);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace EvnoTec.Presentation.Forms
             }
             else
             {
-                contentHeight = content.Height;
+                contentHeight = content.ClientSize.Height;
                 content.TopLevel = false;
                 content.FormBorderStyle = FormBorderStyle.None;
                 content.Dock = DockStyle.Fill;

@@ -96,6 +96,8 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 {
                     bResult = false;
                 }
+                // free the connection for the next check
+                webrsp.Close();
             }
             catch
             {
