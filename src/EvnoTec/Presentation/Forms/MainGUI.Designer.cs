@@ -118,6 +118,7 @@ namespace EvnoTec.Presentation.Forms
             this.SetButton(this.btnRun, "btnRun", "Run", 490, 112, this.btnRun_Click);
             this.SetButton(this.btnLoad, "btnLoad", "Load...", 570, 112, this.btnLoad_Click);
             this.SetButton(this.btnShowHide, "btnShowHide", "Hide Details", 490, 8, this.btnShowHide_Click);
+            this.btnShowHide.Visible = false;
             this.SetButton(this.btnQuit, "btnQuit", "Quit", 650, 112, this.btnQuit_Click);
             // 
             // progressBarMain
