@@ -70,6 +70,23 @@ namespace EvnoTec.Tests
             Assert.Equal(Task_Status_Overall.OK, diagnostic.GetDetailData()[1].OverallStatusEnum);
         }
 
+        [Theory]
+        [InlineData("[AntivirusProduct]", "[OtherProduct]", Diagnostic_Result.Warning)]
+        [InlineData("WPT_BACnetService=Running", "WPT_BACnetService=Stopped", Diagnostic_Result.OK)]
+        [InlineData("WPT_AlarmNotificationService=Running", "WPT_AlarmNotificationService=Stopped", Diagnostic_Result.Error)]
+        public void ServiceDiagnostic_JudgesByTheWarningAndErrorListsOfTheSettings(string line, string replacement, Diagnostic_Result expected)
+        {
+            TestHost.CreateMainWindow();
+            string state = TestHost.SetUpSYRAROHost();
+            foreach (string file in new[] { "services.txt", "wmi.txt" })
+            {
+                File.WriteAllText(Path.Combine(state, file), File.ReadAllText(Path.Combine(state, file)).Replace(line, replacement));
+            }
+            WPTServiceDiagnostic diagnostic = new WPTServiceDiagnostic(new ServerDiagnostic());
+
+            Assert.Equal(expected, diagnostic.Run());
+        }
+
         [Fact]
         public void IsOnSYRARO_IsFalseWhenAHostFileIsMissing()
         {
