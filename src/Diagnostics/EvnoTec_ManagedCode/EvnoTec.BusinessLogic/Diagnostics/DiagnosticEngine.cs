@@ -16,18 +16,13 @@ namespace EvnoTec.BusinessLogic.Diagnostics
         /// </summary>
         private List<BaseDiagnostic> groupDiagnosticList = new List<BaseDiagnostic>();
 
-        /// <summary>
-        /// The presenter showing the results
-        /// </summary>
-        private object presenter;
-
         #endregion
 
         #region Constructor region
 
+        /// <param name="presenter">The presenter that runs the diagnostics and shows their results</param>
         public DiagnosticEngine(object presenter, DateTime startTime, DateTime endTime)
         {
-            this.presenter = presenter;
             StartTime = startTime;
             EndTime = endTime;
 
