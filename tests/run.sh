@@ -18,7 +18,8 @@ export PATH="$root/stubs/Windows:$PATH"
 export SYRARO_WINDOWS_STATE="$root/stubs/Windows/state"
 # The runner starts from the tests' folder, so that Application.StartupPath holds the report sheets as beside the tool
 bin=tests/EvnoTec.Tests/bin/Debug/net48
-cp "$(dirname "$(find ~/.nuget/packages/xunit.runner.console -path '*tools/net48/xunit.console.exe' | head -n 1)")"/* "$bin"/
+packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
+cp "$(dirname "$(find "$packages/xunit.runner.console" -path '*tools/net48/xunit.console.exe' | head -n 1)")"/* "$bin"/
 runner="$bin/xunit.console.exe"
 results="$SYRARO_STUBS/test-results.xml"
 rm -f "$results"
