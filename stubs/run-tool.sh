@@ -5,16 +5,6 @@
 set -u
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
-export SYRARO_STUBS=${SYRARO_STUBS:-/tmp/syraro-stubs}
-mkdir -p "$SYRARO_STUBS"
-
-dotnet build EvnoTec.slnx -nologo -v q -clp:NoSummary || exit 1
-trap 'stubs/SqlServer/stop.sh; stubs/CentralServer/stop.sh' EXIT
-stubs/SqlServer/start.sh || exit 1
-stubs/CentralServer/start.sh >/dev/null || exit 1
+. stubs/start.sh
 stubs/Host/setup.sh "$root/run"
-
-export MONO_PATH="$root/stubs/Windows/bin"
-export PATH="$root/stubs/Windows:$PATH"
-export SYRARO_WINDOWS_STATE=${SYRARO_WINDOWS_STATE:-$root/stubs/Windows/state}
 cd "$root/run" && mono "$root/src/bin/Debug/net48/EvnoTec.exe"

@@ -4,18 +4,7 @@
 set -u
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
-export SYRARO_STUBS=${SYRARO_STUBS:-/tmp/syraro-stubs}
-mkdir -p "$SYRARO_STUBS"
-
-dotnet build EvnoTec.slnx -nologo -v q -clp:NoSummary || exit 1
-trap 'stubs/SqlServer/stop.sh; stubs/CentralServer/stop.sh' EXIT
-stubs/SqlServer/start.sh || exit 1
-stubs/CentralServer/start.sh >/dev/null || exit 1
-
-# Mono loads the Windows stand-ins instead of its own System.ServiceProcess and System.Management
-export MONO_PATH="$root/stubs/Windows/bin"
-export PATH="$root/stubs/Windows:$PATH"
-export SYRARO_WINDOWS_STATE="$root/stubs/Windows/state"
+. stubs/start.sh
 # The runner starts from the tests' folder, so that Application.StartupPath holds the report sheets as beside the tool
 bin=tests/EvnoTec.Tests/bin/Debug/net48
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
