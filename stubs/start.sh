@@ -6,7 +6,7 @@ export SYRARO_STUBS=${SYRARO_STUBS:-/tmp/syraro-stubs}
 mkdir -p "$SYRARO_STUBS"
 
 dotnet build EvnoTec.slnx -nologo -v q -clp:NoSummary || exit 1
-trap 'stubs/SqlServer/stop.sh; stubs/CentralServer/stop.sh' EXIT
+trap "'$PWD/stubs/SqlServer/stop.sh'; '$PWD/stubs/CentralServer/stop.sh'" EXIT
 stubs/SqlServer/start.sh || exit 1
 stubs/CentralServer/start.sh >/dev/null || exit 1
 

@@ -1,7 +1,7 @@
 #!/bin/sh
 # Stand-in for the central upload web service: builds the program quietly, starts it in the background on
-# http://127.0.0.1:PORT/WPTWebService/UploadService.asmx (PORT = $1, default 18080) and waits until it answers.
-# Data, log and pid file in ${SYRARO_STUBS:-/tmp/syraro-stubs}/central.
+# http://127.0.0.1:PORT/WPTWebService/UploadService.asmx (PORT = $1, default 18080) and waits until it answers. One
+# already running is stopped first. Data, log and pid file in ${SYRARO_STUBS:-/tmp/syraro-stubs}/central.
 set -eu
 here=$(cd "$(dirname "$0")" && pwd)
 port=${1:-18080}
@@ -9,10 +9,7 @@ data=${SYRARO_STUBS:-/tmp/syraro-stubs}/central
 url=http://127.0.0.1:$port/WPTWebService/UploadService.asmx
 mkdir -p "$data"
 
-if [ -f "$data/server.pid" ] && kill -0 "$(cat "$data/server.pid")" 2>/dev/null; then
-    echo "central upload service already running (pid $(cat "$data/server.pid"))"
-    exit 0
-fi
+"$here/stop.sh"
 
 dotnet build "$here/CentralServer.csproj" -nologo -v q -c Release -o "$here/bin/out" \
     -nodeReuse:false -p:UseSharedCompilation=false >"$data/build.log" 2>&1 \
