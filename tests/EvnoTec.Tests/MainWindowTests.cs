@@ -76,6 +76,38 @@ namespace EvnoTec.Tests
         }
 
         [Fact]
+        public void RunButton_RefusesAStartNotBeforeTheEnd()
+        {
+            MainGUI form = TestHost.CreateMainWindow();
+            form.StartTime = form.EndTime.AddYears(1);
+            form.TargetTimeChanged = true;
+
+            TestHost.Click(form, "btnRun");
+
+            Assert.Equal(Resources.STR_INVALID_TIME, TestHost.Messages.Single());
+            Assert.Equal(Resources.STATUS_NEVERRUN, form.MainLastRunTime);
+            Assert.Equal(Diagnostic_Run_Status.NeverRun, form.GetPresenter().CurrentRunState);
+        }
+
+        [Fact]
+        public void RunButton_RunsOffTheSYRAROServerWhereNoSQLServerRuns()
+        {
+            MainGUI form = TestHost.CreateMainWindow();
+            string state = TestHost.SetUpSYRAROHost();
+            File.Delete(Path.Combine("C:\\inetpub\\wwwroot\\WPTWebApp\\", "web.config"));
+            File.WriteAllText(Path.Combine(state, "services.txt"), File.ReadAllText(Path.Combine(state, "services.txt"))
+                .Replace("MSSQLSERVER=Running", "MSSQLSERVER=Stopped"));
+
+            TestHost.Click(form, "btnRun");
+
+            Assert.Empty(TestHost.Messages);
+            Assert.Equal(Diagnostic_Run_Status.AlreadyRun, form.GetPresenter().CurrentRunState);
+            Assert.False(MainViewPresenter.mainResult.LocalMode);
+            Assert.Equal(NotRun, form.ServerTabPageImage);
+            Assert.Equal("1001", form.MainSiteID);
+        }
+
+        [Fact]
         public void ReviewAndAcknowledge_ChangeTheTabIconAndTheVerdict()
         {
             MainGUI form = TestHost.CreateMainWindow();

@@ -23,9 +23,13 @@ namespace EvnoTec.Tests
             ServerViewPresenter server = TestHost.Tab<ServerViewPresenter>(form, Main_TabPages.Server);
             Assert.True(form.GetPresenter().IsOnSYRARO());
 
-            form.GetPresenter().RunDiagnostic(true);
+            TestHost.Click(form, "btnRun");
 
             Assert.Equal("7 " + Resources.STATUS_SERVICES_RUNNING, server.View.ServiceSummary);
+            ServerResult saved = MainViewPresenter.mainResult.ServerDiagnostic;
+            Assert.Equal(new[] { saved.TaskDiagnostic.Summary, saved.SQLIISDiagnostic.Summary, saved.CentralServerDiagnostic.Summary },
+                new[] { server.View.TaskSummary, server.View.SQLIISSummary, server.View.CentralSummary });
+            Assert.NotEmpty(server.View.CentralSummary);
             Assert.True(server.itemDiagnosticStatus.Values.All(result => result == Diagnostic_Result.OK));
             Assert.Equal(11, MainViewPresenter.mainResult.ServerDiagnostic.ServiceDiagnostic.Services.Count);
             Assert.Equal("V1.1.3", form.MainSYRAROVersion);
@@ -37,7 +41,7 @@ namespace EvnoTec.Tests
             File.WriteAllText(Path.Combine(state, "wmi.txt"), File.ReadAllText(Path.Combine(state, "wmi.txt")).Replace("[AntivirusProduct]", "[OtherProduct]"));
             File.WriteAllText(Path.Combine(state, "tasks.txt"), File.ReadAllText(Path.Combine(state, "tasks.txt")).Replace("Last Result=0", "Last Result=1"));
 
-            form.GetPresenter().RunDiagnostic(true);
+            TestHost.Click(form, "btnRun");
 
             Assert.Equal(Diagnostic_Result.Error, server.itemDiagnosticStatus[(int)Tab_Server.Service]);
             Assert.Equal("6 " + Resources.STATUS_SERVICES_RUNNING + ", 4 AV Issues", server.View.ServiceSummary);

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using EvnoTec.DataAccess.SQLServer;
 using EvnoTec.Presentation.Forms;
@@ -32,13 +34,73 @@ namespace EvnoTec.Tests
         /// </summary>
         public static MainGUI CreateMainWindow()
         {
-            // The tool reads and writes its files relative to its working folder
-            Environment.CurrentDirectory = System.IO.Directory.CreateDirectory(
-                System.IO.Path.Combine(System.IO.Path.GetTempPath(), "syraro-test-" + Guid.NewGuid().ToString("N"))).FullName;
-            WatchMessageBoxes();
+            NewWorkingFolder();
             MainGUI form = new MainGUI();
             NavigationService.AttachNavigator(new ApplicationNavigationService(form));
             return form;
+        }
+
+        /// <summary>
+        /// A new working folder, from which the tool reads and writes its files, and no message box answered yet.
+        /// </summary>
+        public static void NewWorkingFolder()
+        {
+            Environment.CurrentDirectory = System.IO.Directory.CreateDirectory(
+                System.IO.Path.Combine(System.IO.Path.GetTempPath(), "syraro-test-" + Guid.NewGuid().ToString("N"))).FullName;
+            WatchMessageBoxes();
+        }
+
+        /// <summary>
+        /// Starts the tool through Program.Main, as the start command does, on this thread as a start finds it (no
+        /// synchronization context), takes the steps on its window once shown, then closes it.
+        /// </summary>
+        public static void StartProgram(Action<MainGUI> steps)
+        {
+            List<MainGUI> earlier = Application.OpenForms.OfType<MainGUI>().ToList();
+            Exception failure = null;
+            Timer start = new Timer { Interval = 100 };
+            start.Tick += delegate
+            {
+                MainGUI form = Application.OpenForms.OfType<MainGUI>().Except(earlier).FirstOrDefault(window => window.Visible);
+                if (form != null)
+                {
+                    start.Dispose();
+                    try
+                    {
+                        steps(form);
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                    }
+                    form.Close();
+                }
+            };
+            start.Start();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            typeof(MainGUI).Assembly.GetType("EvnoTec.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            if (failure != null)
+            {
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            }
+        }
+
+        /// <summary>
+        /// Clicks a button of the window, found by its name, as a user does: the window shown and the button's tab
+        /// selected first.
+        /// </summary>
+        public static void Click(Form form, string buttonName)
+        {
+            form.Show();
+            Button button = (Button)form.Controls.Find(buttonName, true).Single();
+            for (Control parent = button.Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent is TabPage)
+                {
+                    ((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
+                }
+            }
+            button.PerformClick();
         }
 
         /// <summary>

@@ -44,8 +44,10 @@ namespace EvnoTec.Presentation.Forms
             presenter.Initialize();
             targetTimeChanged = false;
 
-            toolTipMain.SetToolTip(dtpStartTime, Resources.TOOLTIP_START_TIME);
-            toolTipMain.SetToolTip(dtpEndTime, Resources.TOOLTIP_ENDTIME);
+            toolTipMain.SetToolTip(dtpStartTime, Resources.TOOLTIP_START_TIME + Environment.NewLine
+                + Resources.TOOLTIP_STARTTIME_SMALLER + Environment.NewLine + Resources.TOOLTIP_DATE_FORMAT);
+            toolTipMain.SetToolTip(dtpEndTime, Resources.TOOLTIP_ENDTIME + Environment.NewLine
+                + Resources.TOOLTIP_ENDTIME_GREATER + Environment.NewLine + Resources.TOOLTIP_DATE_FORMAT);
         }
 
         private void AddTabForm(Main_TabPages tabPage, Form tabForm, BaseViewPresenter tabPresenter)
@@ -250,12 +252,13 @@ namespace EvnoTec.Presentation.Forms
 
         private void MainGUI_Shown(object sender, EventArgs e)
         {
-            if (!presenter.IsSQLRunning())
+            isOnSYRARO = presenter.IsOnSYRARO();
+            // Elsewhere the tool reads the SYRARO server's database over the network: no SQL Server runs here
+            if (isOnSYRARO && !presenter.IsSQLRunning())
             {
                 ShowErrorMessage(Resources.SYRARO_SQL_NOT_RUNNING);
             }
 
-            isOnSYRARO = presenter.IsOnSYRARO();
             presenter.EnableOnSYRAROActions(isOnSYRARO, true);
 
             // Show the newest saved result, from where the presenter saves them
@@ -274,9 +277,14 @@ namespace EvnoTec.Presentation.Forms
 
         private void btnRun_Click(object sender, EventArgs e)
         {
-            if (!presenter.IsSQLRunning())
+            if (isOnSYRARO && !presenter.IsSQLRunning())
             {
                 ShowErrorMessage(Resources.SYRARO_SQL_NOT_RUNNING);
+                return;
+            }
+            if (StartTime >= EndTime)
+            {
+                ShowErrorMessage(Resources.STR_INVALID_TIME);
                 return;
             }
 
@@ -287,8 +295,9 @@ namespace EvnoTec.Presentation.Forms
             progressBarMain.Maximum = isOnSYRARO ? 18 : 14;
             ShowMainProgrssBar(true);
 
-            presenter.RunDiagnostic(isOnSYRARO);
+            // Before the run: the Server tab's actions clear its items, which the run then fills
             presenter.EnableOnSYRAROActions(isOnSYRARO, false);
+            presenter.RunDiagnostic(isOnSYRARO);
 
             ShowMainProgrssBar(false);
             ShowTabPane(true);
