@@ -38,6 +38,11 @@ namespace EvnoTec
                         return null;
                 };
 
+           // The tool calls its web services synchronously on this thread. Mono's HTTP client posts the rest of a request
+           // to the synchronization context it was started on, and WinForms' context would run it only after the call
+           // had given up waiting: keep none on this thread.
+           WindowsFormsSynchronizationContext.AutoInstall = false;
+
            Application.EnableVisualStyles();
            Application.SetCompatibleTextRenderingDefault(false);
 

@@ -15,21 +15,30 @@ namespace EvnoTec.Tests
     public class CentralServerTests
     {
         [Fact]
-        public void Upload_SendsTheSiteDataAndMovesTheLastUploadTime()
+        public void Upload_SendsTheSiteDataOncePerClickAndMovesTheLastUploadTime()
         {
-            MainGUI form = TestHost.CreateMainWindow();
+            TestHost.NewWorkingFolder();
             TestHost.SetUpSYRAROHost();
-            ActionViewPresenter action = TestHost.Tab<ActionViewPresenter>(form, Main_TabPages.Action);
             string uploads = Path.Combine(Environment.GetEnvironmentVariable("SYRARO_STUBS"), "central/uploads/site-1001");
-            string[] uploadsBefore = Directory.Exists(uploads) ? Directory.GetDirectories(uploads) : new string[0];
             DateTime before = (DateTime)TestHost.Scalar("SELECT LastUploadedTime FROM WPT_SiteSettings");
-            form.GetPresenter().RunDiagnostic(true);
 
-            action.CentralServerUpload();
+            // Run (with its connectivity check), then Upload twice, on the window of a started tool
+            TestHost.StartProgram(form =>
+            {
+                TestHost.Click(form, "btnRun");
+                ActionViewPresenter action = TestHost.Tab<ActionViewPresenter>(form, Main_TabPages.Action);
+                for (int click = 0; click < 2; click++)
+                {
+                    string[] uploadsBefore = Directory.Exists(uploads) ? Directory.GetDirectories(uploads) : new string[0];
 
-            Assert.StartsWith(Resources.CENTRAL_SYSTEM_DATA_UPLOAD_FINISHED + " at ", action.View.CentralUploadMessage);
-            // Under Mono the first send of a session may stall until its timeout; the uploader then sends again
-            Assert.NotEmpty(Directory.GetDirectories(uploads).Except(uploadsBefore));
+                    TestHost.Click(form, "btn_Action_Upload");
+
+                    Assert.StartsWith(Resources.CENTRAL_SYSTEM_DATA_UPLOAD_FINISHED + " at ", action.View.CentralUploadMessage);
+                    Assert.Single(Directory.GetDirectories(uploads).Except(uploadsBefore));
+                }
+            });
+
+            Assert.Empty(TestHost.Messages);
             Assert.True((DateTime)TestHost.Scalar("SELECT LastUploadedTime FROM WPT_SiteSettings") > before);
         }
 
