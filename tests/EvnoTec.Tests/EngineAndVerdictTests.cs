@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using EvnoTec.BusinessLogic.Diagnostics;
 using EvnoTec.Presentation.Forms;
+using EvnoTec.Presentation.Logic;
 using EvnoTec.Properties;
 using Xunit;
 
@@ -30,6 +31,37 @@ namespace EvnoTec.Tests
             });
             SystemDiagnostic system = (SystemDiagnostic)engine.GroupDiagnosticList[2];
             Assert.All(system.ItemDiagnosticList, item => Assert.Equal(typeof(SystemDiagnostic), item.GetParentType()));
+        }
+
+        [Fact]
+        public void Run_JudgesDuplicatesByTheReportingIntervalItMeasures()
+        {
+            MainGUI form = TestHost.CreateMainWindow();
+            // A day ten days ago, out of the sample data: WPTs 0101, 0102 and 0107 report every 5 minutes, 0106 twice as often
+            DateTime end = DateTime.Now.AddDays(-10);
+            string[] nodes = { "01 01", "01 02", "01 07", "01 06" };
+            foreach (string node in nodes)
+            {
+                int seconds = node == "01 06" ? 150 : 300;
+                TestHost.Execute("INSERT INTO WPT_FwdChannelRawData (RawData, CreatedTime) VALUES " + string.Join(", ",
+                    Enumerable.Range(1, 86400 / seconds).Select(k => "('08 01 " + (k % 256).ToString("X2") + " " + node
+                        + " 00 00 00 00 00 00 00 00 24 01 14" + string.Concat(Enumerable.Repeat(" 00", 16)) + "', '"
+                        + end.AddSeconds(-k * seconds).ToString("yyyy-MM-dd HH:mm:ss") + "')")));
+            }
+            form.StartTime = end.AddDays(-1);
+            form.EndTime = end;
+            form.TargetTimeChanged = true;
+            try
+            {
+                TestHost.Click(form, "btnRun");
+            }
+            finally
+            {
+                TestHost.Execute("DELETE FROM WPT_FwdChannelRawData WHERE CreatedTime < '" + end.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss") + "'");
+            }
+
+            Assert.Equal(new[] { "0106" }, MainViewPresenter.mainResult.InstallationDiagnostic.DuplicationDiagnostic.DetailWPTResult
+                .Select(node => node.Id).Where(id => nodes.Contains(id.Insert(2, " "))));
         }
 
         [Theory]

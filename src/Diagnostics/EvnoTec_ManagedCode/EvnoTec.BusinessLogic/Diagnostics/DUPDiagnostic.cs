@@ -1,6 +1,6 @@
+using System;
 using System.Collections.Generic;
 using EvnoTec.DataAccess.Base;
-using EvnoTec.DataAccess.SQLServer;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.Properties;
 
@@ -52,16 +52,20 @@ namespace EvnoTec.BusinessLogic.Diagnostics
         {
             diagnosticResult = Diagnostic_Result.OK;
 
-            // The reporting interval found by the failed packet check, else the default one
-            int wptInterval = parentDiagnostic.ParentDiagnostic.WPTIntervalInMinutes;
-            int rwalInterval = parentDiagnostic.ParentDiagnostic.RWALIntervalInMinutes;
-
             DataAccessProviderFactory factory = new DataAccessProviderFactory();
             using (IDataContext ctx = factory.GetDataContext())
             {
+                // The reporting interval as the failed packet check measures it: that check runs after this one
+                DateTime startTime = parentDiagnostic.StartTime;
+                DateTime endTime = parentDiagnostic.EndTime;
                 Dictionary<string, int> stat;
-                detailWPTItems = ctx.GetAllWithStat<WPTNodeDUP>(wptInterval == 0 ? WPTPacketDataMapper.DEFAULT_REPORT_INTERVAL_MINUTE : wptInterval, parentDiagnostic.EndTime, out stat);
-                detailRWALItems = ctx.GetAllWithStat<RWALDUP>(rwalInterval == 0 ? WPTPacketDataMapper.DEFAULT_REPORT_INTERVAL_MINUTE : rwalInterval, parentDiagnostic.EndTime, out stat);
+                ctx.GetAllWithStat<WPTFailedPacketData>(ref startTime, ref endTime, out stat);
+                int wptInterval = stat[Resources.STATUS_REPORTING_INTERVAL];
+                ctx.GetAllWithStat<RWALFailedPacketData>(ref startTime, ref endTime, out stat);
+                int rwalInterval = stat[Resources.STATUS_REPORTING_INTERVAL];
+
+                detailWPTItems = ctx.GetAllWithStat<WPTNodeDUP>(wptInterval, parentDiagnostic.EndTime, out stat);
+                detailRWALItems = ctx.GetAllWithStat<RWALDUP>(rwalInterval, parentDiagnostic.EndTime, out stat);
             }
 
             ApplyCriteria(Resources.STR_WPT, detailWPTItems.Count);
