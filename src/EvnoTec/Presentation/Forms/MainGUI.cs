@@ -253,7 +253,7 @@ namespace EvnoTec.Presentation.Forms
         private void MainGUI_Shown(object sender, EventArgs e)
         {
             isOnSYRARO = presenter.IsOnSYRARO();
-            // Elsewhere the tool reads the SYRARO server's database over the network: no SQL Server runs here
+            // Off the SYRARO server the tool reads its database over the network: no SQL Server need run here
             if (isOnSYRARO && !presenter.IsSQLRunning())
             {
                 ShowErrorMessage(Resources.SYRARO_SQL_NOT_RUNNING);
