@@ -44,8 +44,8 @@ namespace EvnoTec.BusinessLogic.Diagnostics
         {
             if(detailRWALPacketItems != null)
                 detailRWALPacketItems.Clear();
-            DateTime StartTime = parentDiagnostic.StartTime;    
-            DateTime EndTime = parentDiagnostic.EndTime;
+            DateTime StartTime = (parentDiagnostic ?? this).StartTime;    
+            DateTime EndTime = (parentDiagnostic ?? this).EndTime;
             
             DataAccessProviderFactory factory = new DataAccessProviderFactory();
             using (IDataContext context = factory.GetDataContext())
