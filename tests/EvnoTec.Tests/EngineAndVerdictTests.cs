@@ -64,6 +64,20 @@ namespace EvnoTec.Tests
                 .Select(node => node.Id).Where(id => nodes.Contains(id.Insert(2, " "))));
         }
 
+        [Fact]
+        public void Diagnostics_WithoutAParentRunOverTheirOwnPeriod()
+        {
+            TestHost.CreateMainWindow();
+            RWALPacketRetriever packets = new RWALPacketRetriever { StartTime = DateTime.Now.AddDays(-30), EndTime = DateTime.Now };
+            WeakRSSIDiagnostic rssi = new WeakRSSIDiagnostic { StartTime = DateTime.Now.AddDays(-30), EndTime = DateTime.Now };
+
+            packets.Run();
+
+            Assert.NotEmpty(packets.GetRWALPacketData());
+            Assert.Equal(Diagnostic_Result.Error, rssi.Run());
+            Assert.Equal(2, rssi.GetDetailData().Count);
+        }
+
         [Theory]
         [InlineData(Diagnostic_Result.Warning, 0, 0, "review")]
         [InlineData(Diagnostic_Result.Warning, 0, 2, "warnings")]

@@ -40,8 +40,8 @@ namespace EvnoTec.BusinessLogic.Diagnostics
 
             using (IDataContext dc = factory.GetDataContext())
             {
-                DateTime startTime = parentDiagnostic.StartTime;
-                DateTime endTime = parentDiagnostic.EndTime;
+                DateTime startTime = (parentDiagnostic ?? this).StartTime;
+                DateTime endTime = (parentDiagnostic ?? this).EndTime;
 
                 Dictionary<string, int> stat;
                 detailItems = dc.GetAllWithStat<RSSI>(ref startTime, ref endTime, out stat);
