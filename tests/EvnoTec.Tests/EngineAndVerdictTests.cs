@@ -78,6 +78,28 @@ namespace EvnoTec.Tests
             Assert.Equal(2, rssi.GetDetailData().Count);
         }
 
+        [Fact]
+        public void FailedPacketDiagnostic_CountsEachRunAfresh()
+        {
+            TestHost.CreateMainWindow();
+            SystemDiagnostic system = (SystemDiagnostic)new DiagnosticEngine(null, DateTime.Now.AddDays(-30), DateTime.Now).GroupDiagnosticList[2];
+            FailedPacketDiagnostic failed = system.ItemDiagnosticList.OfType<FailedPacketDiagnostic>().Single();
+            // The sample's failing WPT and RWAL count as warnings below this error threshold
+            string errorCriteria = Settings.Default.FailedPacket_ErrorCriteia;
+            Settings.Default["FailedPacket_ErrorCriteia"] = "100";
+            try
+            {
+                failed.Run();
+                failed.Run();
+            }
+            finally
+            {
+                Settings.Default["FailedPacket_ErrorCriteia"] = errorCriteria;
+            }
+
+            Assert.Equal(new[] { 1, 1 }, new[] { failed.GetWPTPacketWarningCount(), failed.GetRWALPacketWarningCount() });
+        }
+
         [Theory]
         [InlineData(Diagnostic_Result.Warning, 0, 0, "review")]
         [InlineData(Diagnostic_Result.Warning, 0, 2, "warnings")]

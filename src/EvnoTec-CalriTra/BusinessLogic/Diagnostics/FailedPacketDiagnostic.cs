@@ -106,7 +106,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
 
         if (processingData.ContainsKey(Resources.FAILED_WARNING_RATE_COUNT))
         {
-          WPTWarningCount += processingData[Resources.FAILED_WARNING_RATE_COUNT];
+          WPTWarningCount = processingData[Resources.FAILED_WARNING_RATE_COUNT];
         }
         if(processingData != null)
           processingData.Clear();
@@ -133,7 +133,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
 
         if (processingData.ContainsKey(Resources.FAILED_WARNING_RATE_COUNT))
         {
-          RWALWarningCount += processingData[Resources.FAILED_WARNING_RATE_COUNT];
+          RWALWarningCount = processingData[Resources.FAILED_WARNING_RATE_COUNT];
         }
 
         MakeVerdict();
