@@ -173,7 +173,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 ManagementObjectCollection objWMIColl = getWMIAntivirusInfo();
                 foreach (ManagementObject objWMI in objWMIColl)
                 {
-                    string productName = (string)objWMI.Properties["companyName"].Value;
+                    string productName = (string)objWMI.Properties[IsSecurityCenter2 ? "displayName" : "companyName"].Value;
                     if (productName.IndexOf("McAfee") >= 0)
                     {
                         is_mcafee = objWMIColl.Count == 1;
@@ -196,7 +196,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 ManagementObjectCollection objWMIColl = getWMIAntivirusInfo();
                 foreach (ManagementObject objWMI in objWMIColl)
                 {
-                    bool productScanning = (bool)objWMI.Properties["onAccessScanningEnabled"].Value;
+                    bool productScanning = IsScanning(objWMI);
                     if (productScanning)
                     {
                         is_running = true;
@@ -219,7 +219,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 ManagementObjectCollection objWMIColl = getWMIAntivirusInfo();
                 foreach (ManagementObject objWMI in objWMIColl)
                 {
-                    bool productUpToDate = (bool)objWMI.Properties["productUptoDate"].Value;
+                    bool productUpToDate = IsSecurityCenter2 ? (ProductState(objWMI) & 0x10) == 0 : (bool)objWMI.Properties["productUptoDate"].Value;
                     if (objWMIColl.Count == 1)
                     {
                         is_up_to_date = productUpToDate;
@@ -227,7 +227,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                     }
                     else if (objWMIColl.Count > 1)
                     {
-                        bool productScanning = (bool)objWMI.Properties["onAccessScanningEnabled"].Value;
+                        bool productScanning = IsScanning(objWMI);
                         if (productScanning)
                         {
                             is_up_to_date = productUpToDate;
@@ -241,6 +241,29 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 is_up_to_date = false;
             }
             return is_up_to_date;
+        }
+
+        /// <summary>
+        /// Vista or later: root\SecurityCenter2, whose AntivirusProduct has no companyName, onAccessScanningEnabled or
+        /// productUptoDate, but a displayName and a productState
+        /// </summary>
+        private static bool IsSecurityCenter2
+        {
+            get { return Environment.OSVersion.Version.Major >= 6; }
+        }
+
+        /// <summary>
+        /// The productState of root\SecurityCenter2: 0x1000 set while the scanner is on, 0x10 set while the signatures
+        /// are out of date
+        /// </summary>
+        private static uint ProductState(ManagementObject objWMI)
+        {
+            return Convert.ToUInt32(objWMI.Properties["productState"].Value);
+        }
+
+        private static bool IsScanning(ManagementObject objWMI)
+        {
+            return IsSecurityCenter2 ? (ProductState(objWMI) & 0x1000) != 0 : (bool)objWMI.Properties["onAccessScanningEnabled"].Value;
         }
 
         private static ManagementObjectCollection getWMIAntivirusInfo()

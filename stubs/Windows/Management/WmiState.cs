@@ -1,6 +1,6 @@
 // Part of the stand-in for Windows' System.Management.dll: reads the WMI instances from the state file wmi.txt.
 // Format: each instance starts with a line "[ClassName]"; its property lines follow, "Name=Value" for a string or
-// "Name:bool=True" / "Name:bool=False" for a boolean. Blank lines and lines starting with '#' are skipped.
+// "Name:bool=True" / "Name:bool=False" for a boolean, "Name:uint=266240" for an unsigned integer. Blank lines and lines starting with '#' are skipped.
 using System.Collections.Generic;
 using System.IO;
 
@@ -40,6 +40,11 @@ namespace System.Management
                 {
                     name = name.Substring(0, name.Length - ":bool".Length);
                     value = bool.Parse((string)value);
+                }
+                else if (name.EndsWith(":uint", StringComparison.OrdinalIgnoreCase))
+                {
+                    name = name.Substring(0, name.Length - ":uint".Length);
+                    value = uint.Parse((string)value);
                 }
                 instance.Properties.Add(new PropertyData(name, value));
             }
