@@ -76,6 +76,19 @@ namespace EvnoTec.Tests
             Assert.NotEmpty(packets.GetRWALPacketData());
             Assert.Equal(Diagnostic_Result.Error, rssi.Run());
             Assert.Equal(2, rssi.GetDetailData().Count);
+
+            // A second run that finds only the fluctuating link judges and sums up that alone
+            string errorCriteria = Settings.Default.WeakRSSI_AVG_ErrorCriteia;
+            Settings.Default["WeakRSSI_AVG_ErrorCriteia"] = "0";
+            try
+            {
+                Assert.Equal(Diagnostic_Result.Warning, rssi.Run());
+            }
+            finally
+            {
+                Settings.Default["WeakRSSI_AVG_ErrorCriteia"] = errorCriteria;
+            }
+            Assert.Equal(Resources.STATUS_WEAK_RSSI_STD + ": 1", rssi.DiagnosticSummary);
         }
 
         [Fact]

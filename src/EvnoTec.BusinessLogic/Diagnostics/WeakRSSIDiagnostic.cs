@@ -56,6 +56,8 @@ namespace EvnoTec.BusinessLogic.Diagnostics
 
         private void MakeVerdict(Dictionary<string, int> stat) 
         {
+            diagnosticResult = Diagnostic_Result.OK;
+            diagnosticSummary = string.Empty;
             if (stat.ContainsKey(Resources.STATUS_TOTAL) && stat[Resources.STATUS_TOTAL] == 0)
             {
                 diagnosticSummary = Resources.STATUS_NONE;
