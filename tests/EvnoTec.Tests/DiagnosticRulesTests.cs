@@ -36,6 +36,11 @@ namespace EvnoTec.Tests
 
             diagnostic.ApplyCriteria("count", value);
             Assert.Equal(expected, diagnostic.DiagnosticResult);
+
+            // A later criterion never lowers an error
+            diagnostic.ApplyCriteria("count", 6m);
+            diagnostic.ApplyCriteria("count", value);
+            Assert.Equal(Diagnostic_Result.Error, diagnostic.DiagnosticResult);
         }
 
         [Fact]

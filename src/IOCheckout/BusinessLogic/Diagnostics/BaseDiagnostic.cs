@@ -124,7 +124,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             {
                 isNumeric = int.TryParse(warningCriteria[criteriaName], out setting);
 
-                if (isNumeric && statData > setting)
+                if (isNumeric && statData > setting && diagnosticResult != Diagnostic_Result.Error)
                 {
                     diagnosticResult = Diagnostic_Result.Warning;
                 }
@@ -151,7 +151,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             {
                 isNumeric = int.TryParse(warningCriteria[criteriaName], out setting);
 
-                if (isNumeric && statData > setting)
+                if (isNumeric && statData > setting && diagnosticResult != Diagnostic_Result.Error)
                 {
                     diagnosticResult = Diagnostic_Result.Warning;
                 }
