@@ -303,7 +303,8 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 ServiceController ctrl = new ServiceController(Resources.SERVICE_SQL_EXPRESS);
                 if (ctrl.Status == ServiceControllerStatus.Stopped)
                 {
-                    isRunning = false;
+                    // the standard SQL service may run instead, as CheckServiceStatus allows
+                    isRunning = new ServiceController(Resources.SERVICE_SQL).Status != ServiceControllerStatus.Stopped;
                 }
                 else
                 {
