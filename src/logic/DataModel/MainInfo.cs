@@ -16,7 +16,7 @@ namespace EvnoTec.BusinessLogic.DataModel
         {
             if (siteID == 0)
             {
-                throw new ArgumentNullException("siteID", "SiteID cannot be zero");
+                throw new ArgumentOutOfRangeException("siteID", "SiteID cannot be zero");
             }
 
             var mainInfo = new MainInfo
