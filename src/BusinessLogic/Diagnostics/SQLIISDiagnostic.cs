@@ -157,12 +157,12 @@ namespace EvnoTec.BusinessLogic.Diagnostics
 
             try
             {
-                ServiceController ctrl = new ServiceController(service.Name);
+                using (ServiceController ctrl = new ServiceController(service.Name))
                 if (ctrl.Status == ServiceControllerStatus.Stopped)
                 {
                     if (service.Name == Resources.SERVICE_SQL_EXPRESS)
                     {
-                        ServiceController standardSQLService = new ServiceController(Resources.SERVICE_SQL);
+                        using (ServiceController standardSQLService = new ServiceController(Resources.SERVICE_SQL))
                         if (standardSQLService.Status == ServiceControllerStatus.Stopped)
                         {
                             running = SQLIIS_Status_Service.NotRunning;
@@ -189,7 +189,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 {
                     try
                     {
-                        ServiceController standardSQLService = new ServiceController(Resources.SERVICE_SQL);
+                        using (ServiceController standardSQLService = new ServiceController(Resources.SERVICE_SQL))
                         if (standardSQLService.Status == ServiceControllerStatus.Stopped)
                         {
                             running = SQLIIS_Status_Service.NotRunning;
@@ -300,7 +300,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             bool isRunning = false;
             try
             {
-                ServiceController ctrl = new ServiceController(Resources.SERVICE_SQL_EXPRESS);
+                using (ServiceController ctrl = new ServiceController(Resources.SERVICE_SQL_EXPRESS))
                 if (ctrl.Status == ServiceControllerStatus.Stopped)
                 {
                     // the standard SQL service may run instead, as CheckServiceStatus allows
@@ -316,7 +316,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             {
                 try
                 {
-                    ServiceController standardSQLService = new ServiceController(Resources.SERVICE_SQL);
+                    using (ServiceController standardSQLService = new ServiceController(Resources.SERVICE_SQL))
                     if (standardSQLService.Status == ServiceControllerStatus.Stopped)
                     {
                         isRunning = false;

@@ -53,7 +53,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
 
             try
             {
-                ServiceController wptService = new ServiceController(serviceName);
+                using (ServiceController wptService = new ServiceController(serviceName))
                 if (wptService.Status == ServiceControllerStatus.Stopped)
                 {
                     result = false;

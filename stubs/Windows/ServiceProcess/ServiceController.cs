@@ -19,7 +19,7 @@ namespace System.ServiceProcess
     /// <summary>
     /// A Windows service of the local computer, by its service name.
     /// </summary>
-    public class ServiceController
+    public class ServiceController : System.ComponentModel.Component
     {
         private const string StateFile = "services.txt";
 
