@@ -80,7 +80,7 @@ namespace EvnoTec.DataAccess.SQLServer
 			            where h.CreatedTime < @startTime AND RawData like '19%'
             ";
         private static readonly string selectCommandText = @"
-            select TotalData.RWALID, DropData.DropCount, TotalCount, DurationInMinutes, FWData.FW from
+            select TotalData.RWALID, ISNULL(DropData.DropCount, 0) as DropCount, TotalCount, DurationInMinutes, FWData.FW from
             (
                 select RWALID, COUNT(CreatedTime) as TotalCount,  DateDiff(minute, MIN(CreatedTime), MAX(CreatedTime)) as DurationInMinutes from
                 (	
@@ -122,7 +122,7 @@ namespace EvnoTec.DataAccess.SQLServer
 			                group by RWALID, FW
                 ) TD2 
             ) FWData ON TotalData.RWALID = FWData.RWALID
-            JOIN
+            LEFT JOIN
             (
                 select  RWALID, SUM(DropCount) as DropCount 
                 from
