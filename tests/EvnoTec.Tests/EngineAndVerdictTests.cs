@@ -113,8 +113,7 @@ namespace EvnoTec.Tests
             Assert.Equal(new[] { 1, 1 }, new[] { failed.GetWPTPacketWarningCount(), failed.GetRWALPacketWarningCount() });
 
             // A unit heard once in the period is listed too
-            TestHost.Execute("INSERT INTO WPT_FwdChannelRawData (RawData, CreatedTime) VALUES ('19 01 00 00 16 00 00 00 00 00 00 00 01 05"
-                + string.Concat(Enumerable.Repeat(" 00", 18)) + "', '" + DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            TestHost.AddRWAL16Packets("05");
             try
             {
                 failed.Run();

@@ -175,6 +175,18 @@ namespace EvnoTec.Tests
             }
         }
 
+        /// <summary>
+        /// Adds packets of RWAL 16, which the sample has registered but never heard, newest first, an hour apart.
+        /// </summary>
+        public static void AddRWAL16Packets(params string[] firmware)
+        {
+            for (int k = 0; k < firmware.Length; k++)
+            {
+                Execute("INSERT INTO WPT_FwdChannelRawData (RawData, CreatedTime) VALUES ('19 01 00 00 16 00 00 00 00 00 00 00 01 "
+                    + firmware[k] + string.Concat(Enumerable.Repeat(" 00", 18)) + "', '" + DateTime.Now.AddHours(-1 - k).ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            }
+        }
+
         public static object Scalar(string sql)
         {
             using (SqlConnection connection = new SqlConnection(ProviderHelper.ConnectionString))

@@ -155,6 +155,7 @@ namespace EvnoTec.DataAccess.SQLServer
                         i = Convert.ToInt32(firmwareList[1], 16);
                         i = i & 127;
                         three = string.Format("{0:X2}", i);
+                        minorFound = true;
                     }
 
                     if (Convert.ToInt32(firmwareList[2], 16) >> 7 == 1 && minorFound == false)
@@ -174,6 +175,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     if (Convert.ToInt32(firmwareList[1], 16) >> 7 == 0 && majorFound == false)
                     {
                         major = firmwareList[1];
+                        majorFound = true;
                     }
 
                     if (Convert.ToInt32(firmwareList[2], 16) >> 7 == 0 && majorFound == false)

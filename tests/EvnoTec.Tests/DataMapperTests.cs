@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EvnoTec.BusinessLogic.DataModel;
+using EvnoTec.DataAccess.Base;
+using Xunit;
+
+namespace EvnoTec.Tests
+{
+    /// <summary>
+    /// The rules by which the data mappers read the devices' packets, as the diagnostics ask them through the data context.
+    /// </summary>
+    public class DataMapperTests
+    {
+        [Theory]
+        [InlineData("05", "86", "85")]
+        [InlineData("86", "05", "04")]
+        public void RWALVersion_TakesTheNewestMajorAndMinor(string newest, string older, string oldest)
+        {
+            TestHost.NewWorkingFolder();
+            TestHost.AddRWAL16Packets(newest, older, oldest);
+            IList<RWALVersion> versions;
+            try
+            {
+                Dictionary<string, int> stat;
+                versions = new DataAccessProviderFactory().GetDataContext().GetAllWithStat<RWALVersion>(out stat);
+            }
+            finally
+            {
+                TestHost.Execute("DELETE FROM WPT_FwdChannelRawData WHERE RawData LIKE '19 01 00 00 16%'");
+            }
+
+            Assert.Equal("05.06", versions.Single(rwal => rwal.Id == "16").Version);
+        }
+    }
+}
