@@ -58,6 +58,7 @@ namespace EvnoTec.DataAccess.SQLServer
         {
             // Clear stored statistics before each invocation
             DataStatistics.Clear();
+            rwalData.Clear();
 
             List<WPTCountDataRWAL> dataList = new List<WPTCountDataRWAL>();
 
@@ -112,6 +113,7 @@ namespace EvnoTec.DataAccess.SQLServer
         {
             // Clear stored statistics before each invocation
             DataStatistics.Clear();
+            rwalData.Clear();
 
             List<WPTCountDataRWAL> dataList = new List<WPTCountDataRWAL>();
 
