@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
+using EvnoTec.DataAccess.SQLServer;
 using Xunit;
 
 namespace EvnoTec.Tests
@@ -31,6 +32,23 @@ namespace EvnoTec.Tests
             }
 
             Assert.Equal("05.06", versions.Single(rwal => rwal.Id == "16").Version);
+        }
+
+        [Fact]
+        public void Mappers_AnswerTheSameWhenAskedAgain()
+        {
+            TestHost.NewWorkingFolder();
+            Dictionary<string, int> stat;
+            WPTCountRWALMapper wptsPerRWAL = new WPTCountRWALMapper();
+            RWALDUPDataMapper rwalDuplicates = new RWALDUPDataMapper();
+
+            Func<string>[] answers =
+            {
+                () => string.Join(" ", wptsPerRWAL.GetAllWithStat(out stat).Select(rwal => rwal.Id + ":" + rwal.Count)),
+                () => string.Join(" ", rwalDuplicates.GetAllWithStat(15, DateTime.Now, out stat).Select(rwal => rwal.Id)),
+            };
+
+            Assert.All(answers, answer => Assert.Equal(answer(), answer()));
         }
     }
 }

@@ -108,6 +108,7 @@ namespace EvnoTec.DataAccess.SQLServer
             // Clear stored statistics before each invocation
             DataStatistics.Clear();
             highFreqDupList.Clear();
+            _LSBs.Clear();
             List<RWALDUP> dataList = new List<RWALDUP>();
             List<RWALDUP> lsbList = new List<RWALDUP>();
 
