@@ -49,6 +49,8 @@ namespace EvnoTec.Tests
             };
 
             Assert.All(answers, answer => Assert.Equal(answer(), answer()));
+            // No interval measured: the default one
+            Assert.Equal(answers[1](), string.Join(" ", rwalDuplicates.GetAllWithStat(0, DateTime.Now, out stat).Select(rwal => rwal.Id)));
         }
     }
 }
