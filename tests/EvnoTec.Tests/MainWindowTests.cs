@@ -4,6 +4,7 @@ using System.Linq;
 using EvnoTec.BusinessLogic.Diagnostics;
 using EvnoTec.Presentation.Forms;
 using EvnoTec.Presentation.Logic;
+using EvnoTec.Presentation.Logic.WPTNetworkImages;
 using EvnoTec.Properties;
 using Xunit;
 
@@ -194,6 +195,13 @@ namespace EvnoTec.Tests
 
             Assert.Equal(count + " / " + count, wireless.View.CurrentPageLabel);
             Assert.False(wireless.View.EnableNextButton);
+
+            // Drawing the networks leaves the packets it drew them from
+            RWALPacketRetriever packets = new RWALPacketRetriever { StartTime = DateTime.Now.AddDays(-1), EndTime = DateTime.Now };
+            packets.Run();
+            int packetCount = packets.GetRWALPacketData().Count;
+            Networks.GenerateNetworks(packets.GetRWALPacketData());
+            Assert.Equal(packetCount, packets.GetRWALPacketData().Count);
         }
 
         [Fact]

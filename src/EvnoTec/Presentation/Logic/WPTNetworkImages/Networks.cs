@@ -146,7 +146,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
                 PacketDateComparer comp = new PacketDateComparer();
                 rwalPacketList.Sort(comp);
 
-                List<RWALPacketData> rwalPacketListCopy = rwalPacketList;
+                List<RWALPacketData> rwalPacketListCopy = new List<RWALPacketData>(rwalPacketList);
 
                 //To make sure that we are dealing with the first Packet
                 //created.
