@@ -127,6 +127,7 @@ namespace EvnoTec.Presentation.Forms
                     this.pBox_Wireless.Right - right_space,
                     this.pBox_Wireless.Bottom - bottom_space),
                 GraphicsUnit.Pixel);
+            g.Dispose();
             pBox_Wireless.Update();
         }
 
