@@ -91,6 +91,30 @@ namespace EvnoTec.Tests
             Assert.Equal(expected, diagnostic.Run());
         }
 
+        [Theory]
+        [InlineData("V1.1.10.0", false)]
+        [InlineData("V1.1.8.0", true)]
+        public void Run_MarksAServerVersionBelowTheLeastSupportedOne(string version, bool outdated)
+        {
+            MainGUI form = TestHost.CreateMainWindow();
+            TestHost.SetUpSYRAROHost();
+            string webConfig = Path.Combine("C:\\inetpub\\wwwroot\\WPTWebApp\\", "web.config");
+            File.WriteAllText(webConfig, File.ReadAllText(webConfig).Replace("V1.1.3.0", version));
+            string leastSupported = Settings.Default.Least_Supported_SW_Version;
+            Settings.Default["Least_Supported_SW_Version"] = "1.1.9";
+            try
+            {
+                TestHost.Click(form, "btnRun");
+            }
+            finally
+            {
+                Settings.Default["Least_Supported_SW_Version"] = leastSupported;
+            }
+
+            Assert.Equal(version.Substring(0, version.Length - 2), form.MainSYRAROVersion);
+            Assert.Equal(outdated, form.Controls.Find("lblSYRAROVersion", true).Single().ForeColor == System.Drawing.Color.Red);
+        }
+
         [Fact]
         public void IsOnSYRARO_IsFalseWhenAHostFileIsMissing()
         {

@@ -952,7 +952,8 @@ namespace EvnoTec.Presentation.Logic
                 }
                 else
                 {
-                    subVersion = arrVersion[1].Trim() + arrVersion[2].Trim();                    
+                    // each part padded to the same width, so that 1.1.10 is read as 1.0001 0010, after 1.0001 0009
+                    subVersion = arrVersion[1].Trim().PadLeft(4, '0') + arrVersion[2].Trim().PadLeft(4, '0');
                     bCurIsValid = decimal.TryParse(arrVersion[0].Substring(1) + "." + subVersion, out curVersion);
                 }
 
@@ -962,7 +963,7 @@ namespace EvnoTec.Presentation.Logic
                 }
                 else
                 {
-                    subVersion = arrRequire[1].Trim() + arrRequire[2].Trim();
+                    subVersion = arrRequire[1].Trim().PadLeft(4, '0') + arrRequire[2].Trim().PadLeft(4, '0');
                     bReqIsValid = decimal.TryParse(arrRequire[0] + "." + subVersion, out reqVersion);
                 }
 
