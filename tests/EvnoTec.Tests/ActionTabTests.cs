@@ -60,8 +60,11 @@ namespace EvnoTec.Tests
             action.BackupDatabase(string.Empty);
             action.RestoreDatabase("WPT_Database.bak");
             action.GenerateReport(Path.GetFullPath(".") + Path.DirectorySeparatorChar);
+            // A folder that cannot be made: its parent is a file
+            action.BackupDatabase(Path.Combine(typeof(TestHost).Assembly.Location, "Backup", "WPT_Database.bak"));
 
-            Assert.Equal(new[] { Resources.EMPTY_FILEPATH_WARNING, Resources.NO_FOLDERNAME_WARNING, Resources.NO_FILENAME_WARNING }, TestHost.Messages);
+            Assert.Equal(new[] { Resources.EMPTY_FILEPATH_WARNING, Resources.NO_FOLDERNAME_WARNING, Resources.NO_FILENAME_WARNING }, TestHost.Messages.Take(3));
+            Assert.Equal(4, TestHost.Messages.Count);
             Assert.Empty(Directory.GetFiles("."));
         }
 

@@ -100,7 +100,16 @@ namespace EvnoTec.Presentation.Logic
 			string dirPath = Path.GetDirectoryName(filePath);
 			if (!Directory.Exists(dirPath))
 			{
-				Directory.CreateDirectory(dirPath);
+				try
+				{
+					Directory.CreateDirectory(dirPath);
+				}
+				catch (Exception ex)
+				{
+					// e.g. a missing drive or a folder without write rights
+					this.view.ShowErrorMessage(ex.Message);
+					return false;
+				}
 			}
 
 			return true;
