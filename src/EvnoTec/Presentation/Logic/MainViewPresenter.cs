@@ -534,14 +534,15 @@ namespace EvnoTec.Presentation.Logic
 
             SqlConnectionStringBuilder connectionBuilder = new SqlConnectionStringBuilder(ProviderHelper.ConnectionString);
 
-            // The database must be on the local machine
-            if (connectionBuilder.DataSource == "localhost")
+            // The database must be on the local machine; a named instance follows the server name after '\'
+            string serverName = connectionBuilder.DataSource.Split('\\')[0];
+            if (serverName == "localhost")
             {
                 m_IsOnSYRARO = true;
             }
             else
             {
-                if (CheckAddress(connectionBuilder.DataSource))
+                if (CheckAddress(serverName))
                 {
                     m_IsOnSYRARO = true;
                 }
