@@ -104,7 +104,8 @@ namespace EvnoTec.Presentation.Logic
                 else if (status == Diagnostic_Result.Warning && overallStatus != Diagnostic_Result.Error)
                     overallStatus = Diagnostic_Result.Warning;
                 else if ((status == Diagnostic_Result.OK || status == Diagnostic_Result.Ignore)
-                    && overallStatus != Diagnostic_Result.Error && overallStatus != Diagnostic_Result.Warning)
+                    && overallStatus != Diagnostic_Result.Error && overallStatus != Diagnostic_Result.Warning
+                    && overallStatus != Diagnostic_Result.Ignore)
                     overallStatus = status;
             }
 
