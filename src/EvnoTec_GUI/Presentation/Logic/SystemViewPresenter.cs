@@ -422,7 +422,7 @@ namespace EvnoTec.Presentation.Logic
                 }
                 else if (curResult == Diagnostic_Result.OK)
                 {
-                    if (result != Diagnostic_Result.Error && result != Diagnostic_Result.Warning)
+                    if (result != Diagnostic_Result.Error && result != Diagnostic_Result.Warning && result != Diagnostic_Result.Ignore)
                     {
                         result = Diagnostic_Result.OK;
                     }

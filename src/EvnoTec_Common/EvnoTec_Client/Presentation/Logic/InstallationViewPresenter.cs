@@ -297,7 +297,7 @@ namespace EvnoTec.Presentation.Logic
                 }
                 else if (status == Diagnostic_Result.OK)
                 {
-                    if ((overallStatus != Diagnostic_Result.Error) && (overallStatus != Diagnostic_Result.Warning))
+                    if ((overallStatus != Diagnostic_Result.Error) && (overallStatus != Diagnostic_Result.Warning) && (overallStatus != Diagnostic_Result.Ignore))
                         overallStatus = Diagnostic_Result.OK;
                 }
                 else if (status == Diagnostic_Result.Ignore)
