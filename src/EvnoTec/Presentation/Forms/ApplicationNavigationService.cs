@@ -123,12 +123,16 @@ namespace EvnoTec.Presentation.Forms
             CloseChildDetailForm(detail_SVC_Form);
             CloseChildDetailForm(detail_TASK_Form);
             CloseChildDetailForm(detail_SQLIIS_Form);
+            CloseChildDetailForm(detail_Central_Form);
             CloseChildDetailForm(detail_HOP_Form);
             CloseChildDetailForm(detail_PKT_Form);
             CloseChildDetailForm(detail_WPTPERDEVICE_Form);
             CloseChildDetailForm(detail_RSSI_Form);
+            CloseChildDetailForm(detail_SW_Form);
             CloseChildDetailForm(detail_FW_Form);
             CloseChildDetailForm(detail_HVAC_Form);
+            CloseChildDetailForm(detail_ACTION_Form);
+            CloseChildDetailForm(detail_WIRELESS_Form);
         }
 
         private void CloseChildDetailForm(Detail_CommonForm detailForm)
