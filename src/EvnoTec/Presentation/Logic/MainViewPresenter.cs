@@ -649,7 +649,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 string outFile = string.Empty;
                 string xmlFile = EvnoTec.Properties.Resources.DATA_XML_PREFIX;
-                xmlFile += mainResult.SiteID + "_" + fileTime.Year.ToString() + fileTime.Month.ToString() + fileTime.Day.ToString() + fileTime.Hour.ToString() + fileTime.Minute.ToString() + fileTime.Second.ToString() + ".xml";
+                xmlFile += mainResult.SiteID + "_" + fileTime.ToString("yyyyMMddHHmmss") + ".xml";
                                 
                 string dataXMLPath;
 
