@@ -109,7 +109,7 @@ namespace EvnoTec.Presentation.Logic
             {
                 // Initialize tool version label.
                 String strVersion = this.GetType().Assembly.GetName().Version.ToString();
-                mainView.MainToolVersion = strVersion.Remove(strVersion.Length - 4);
+                mainView.MainToolVersion = strVersion.Remove(strVersion.IndexOf('.', strVersion.IndexOf('.') + 1));
 
                 // Check current run state.
                 if (CurrentRunState == Diagnostic_Run_Status.NeverRun)
