@@ -304,6 +304,8 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
                             newLevel.Add(basedElement);
                         }
 
+                        // the portrait font and pen, also after a landscape drawing
+                        basedElement.SetFraphicConstants();
                         basedElement.Draw(grBase);
                     }
 
