@@ -45,6 +45,7 @@ namespace EvnoTec.DataAccess.SQLServer
         public IList<RSSI> GetAllWithStat(ref DateTime startTime, ref DateTime endTime, out Dictionary<string, int> stat)
         {
             DataStatistics.Clear();
+            LinkData.Clear();
             DataStatistics[Resources.STATUS_WEAK_RSSI_STD] = 0;
             DataStatistics[Resources.STATUS_WEAK_RSSI_AVG] = 0;
 
