@@ -117,6 +117,7 @@ namespace EvnoTec.DataAccess.SQLServer
         public IList<NonCalibratedWPT> GetAllWithStat(out Dictionary<string, int> stat)
         {
             DataStatistics.Clear();
+            NonCalibratedWPTData.Clear();
 
             List<NonCalibratedWPT> viewObjs = new List<NonCalibratedWPT>();
             decimal neutralPressure = GetNeutralPressureFromXML();
@@ -173,6 +174,7 @@ namespace EvnoTec.DataAccess.SQLServer
         public IList<NonCalibratedWPT> GetAll()
         {
             DataStatistics.Clear();
+            NonCalibratedWPTData.Clear();
 
             List<NonCalibratedWPT> viewObjs = new List<NonCalibratedWPT>();
             decimal neutralPressure = GetNeutralPressureFromXML();
