@@ -146,6 +146,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     NonCalibratedWPTData.Clear();
 
                     SqlCommand cmd2 = new SqlCommand(selectCommandText, conn);
+                    cmd2.CommandTimeout = 3600;
                     SqlDataReader reader2 = cmd2.ExecuteReader();
 
                     while (reader2.Read())
