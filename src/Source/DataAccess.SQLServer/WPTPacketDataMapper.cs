@@ -147,6 +147,7 @@ namespace EvnoTec.DataAccess.SQLServer
 
     private void BuildPastNodeList()
     {
+      NodeList.Clear();
       string selectNodeCommandText = selectNodeText;
 
       SqlConnection dbConnection = new SqlConnection(ProviderHelper.ConnectionString);
