@@ -4,6 +4,7 @@ using System.Linq;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.SQLServer;
+using EvnoTec.Properties;
 using Xunit;
 
 namespace EvnoTec.Tests
@@ -32,6 +33,24 @@ namespace EvnoTec.Tests
             }
 
             Assert.Equal("05.06", versions.Single(rwal => rwal.Id == "16").Version);
+        }
+
+        [Fact]
+        public void WPTVersion_RangeLeavesOutNodesWithoutVersion()
+        {
+            TestHost.NewWorkingFolder();
+            TestHost.Execute("INSERT INTO WPT_Nodes (ID, NetworkID, IsDeadband, DefectiveNodeFlag, WPTSWVersion, CreatedDate) VALUES (264, 1, 'false', 'false', NULL, GETDATE())");
+            Dictionary<string, int> stat;
+            try
+            {
+                new DataAccessProviderFactory().GetDataContext().GetAllWithStat<WPTVersion>(out stat);
+            }
+            finally
+            {
+                TestHost.Execute("DELETE FROM WPT_Nodes WHERE ID = 264");
+            }
+
+            Assert.Equal(new[] { 0x23, 0x26 }, new[] { stat[Resources.STAT_MIN], stat[Resources.STAT_MAX] });
         }
 
         [Fact]

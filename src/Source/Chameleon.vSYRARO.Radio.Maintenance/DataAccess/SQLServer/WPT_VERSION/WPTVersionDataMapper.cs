@@ -148,7 +148,7 @@ namespace EvnoTec.DataAccess.SQLServer
             #region Compute Stat
             if (version != 0)
             {
-                if (!DataStatistics.ContainsKey(Resources.STAT_MIN))
+                if (!DataStatistics.ContainsKey(Resources.STAT_MIN) || DataStatistics[Resources.STAT_MIN] == 0)
                 {
                     DataStatistics[Resources.STAT_MIN] = version;
                 }
@@ -166,8 +166,9 @@ namespace EvnoTec.DataAccess.SQLServer
                     DataStatistics[Resources.STAT_MAX] = version;
                 }
             }
-            else
+            else if (!DataStatistics.ContainsKey(Resources.STAT_MIN))
             {
+                // a node without version counts only where no other has one
                 DataStatistics[Resources.STAT_MIN] = version;
                 DataStatistics[Resources.STAT_MAX] = version;
             }
