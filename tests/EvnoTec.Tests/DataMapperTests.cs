@@ -60,16 +60,28 @@ namespace EvnoTec.Tests
             Dictionary<string, int> stat;
             WPTCountRWALMapper wptsPerRWAL = new WPTCountRWALMapper();
             RWALDUPDataMapper rwalDuplicates = new RWALDUPDataMapper();
+            RSSIDataMapper rssi = new RSSIDataMapper();
+            WPTCalibrationDataMapper calibration = new WPTCalibrationDataMapper();
+            DateTime end = DateTime.Now, monthAgo = end.AddDays(-30);
 
             Func<string>[] answers =
             {
                 () => string.Join(" ", wptsPerRWAL.GetAllWithStat(out stat).Select(rwal => rwal.Id + ":" + rwal.Count)),
                 () => string.Join(" ", rwalDuplicates.GetAllWithStat(15, DateTime.Now, out stat).Select(rwal => rwal.Id)),
+                () => string.Join(" ", rssi.GetAllWithStat(ref monthAgo, ref end, out stat).Select(link => link.Link + ":" + link.RawRSSIList.Count)),
+                () => string.Join(" ", calibration.GetAllWithStat(out stat).Select(node => node.Id + ":" + node.PressureList.Count)),
             };
 
             Assert.All(answers, answer => Assert.Equal(answer(), answer()));
             // No interval measured: the default one
             Assert.Equal(answers[1](), string.Join(" ", rwalDuplicates.GetAllWithStat(0, DateTime.Now, out stat).Select(rwal => rwal.Id)));
+
+            // The nodes heard before the period are those before the period asked for last
+            Func<WPTPacketDataMapper, DateTime, string> failedPackets = (mapper, start) =>
+                string.Join(" ", mapper.GetAllWithStat(ref start, ref end, out stat).Select(node => node.Id + ":" + node.Dropped));
+            WPTPacketDataMapper wptPackets = new WPTPacketDataMapper();
+            failedPackets(wptPackets, end.AddHours(-12));
+            Assert.Equal(failedPackets(new WPTPacketDataMapper(), end.AddDays(-30)), failedPackets(wptPackets, end.AddDays(-30)));
         }
     }
 }
