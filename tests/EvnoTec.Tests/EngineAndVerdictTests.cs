@@ -114,15 +114,18 @@ namespace EvnoTec.Tests
 
             // A unit heard once in the period is listed too
             TestHost.AddRWAL16Packets("05");
+            TestHost.Execute("INSERT INTO WPT_FwdChannelRawData (RawData, CreatedTime) VALUES ('08 01 00 01 05 00 00 00 00 00 00 00 00 24"
+                + string.Concat(Enumerable.Repeat(" 00", 18)) + "', DATEADD(HOUR, -1, GETDATE()))");
             try
             {
                 failed.Run();
             }
             finally
             {
-                TestHost.Execute("DELETE FROM WPT_FwdChannelRawData WHERE RawData LIKE '19 01 00 00 16%'");
+                TestHost.Execute("DELETE FROM WPT_FwdChannelRawData WHERE RawData LIKE '19 01 00 00 16%' OR RawData LIKE '08 01 00 01 05%'");
             }
             Assert.Contains("16", failed.GetDetailRWALData().Select(rwal => rwal.Id));
+            Assert.Contains("0105", failed.GetDetailWPTData().Select(wpt => wpt.Id));
         }
 
         [Theory]

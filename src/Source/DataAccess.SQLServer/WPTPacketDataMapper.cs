@@ -393,7 +393,7 @@ namespace EvnoTec.DataAccess.SQLServer
             ";
 
     private static readonly string selectCommandText = @"
-            select TotalData.NodeID, DropData.DropCount, TotalCount, DurationInMinutes, FW from
+            select TotalData.NodeID, ISNULL(DropData.DropCount, 0) as DropCount, TotalCount, DurationInMinutes, FW from
             (
 	            select NodeID, FW, COUNT(CreatedTime) as TotalCount,  DateDiff(minute, MIN(CreatedTime), MAX(CreatedTime)) as DurationInMinutes from
 	            (	
@@ -405,7 +405,7 @@ namespace EvnoTec.DataAccess.SQLServer
 	            ) data
 	            group by NodeID, FW
             ) TotalData
-            JOIN
+            LEFT JOIN
             (
                 select NodeID, SUM(DropCount) as DropCount
 	            from
