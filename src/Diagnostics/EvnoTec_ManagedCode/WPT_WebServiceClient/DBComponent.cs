@@ -90,8 +90,8 @@ namespace WPT_WebServiceClient
         {
             Database db = DatabaseFactory.CreateDatabase();
             System.Data.Common.DbCommand dbCommand = db.GetStoredProcCommand("usp_UpdateBwdChannelAckStatus");
-            db.AddInParameter(dbCommand, "@BwdChannelDataID", DbType.Int16, BwdChannelDataID);
-            db.AddInParameter(dbCommand, "@RawDataID", DbType.Int16, RawDataID);
+            db.AddInParameter(dbCommand, "@BwdChannelDataID", DbType.Int32, BwdChannelDataID);
+            db.AddInParameter(dbCommand, "@RawDataID", DbType.Int32, RawDataID);
 
             return executeNonQuery(db, dbCommand);
         }
