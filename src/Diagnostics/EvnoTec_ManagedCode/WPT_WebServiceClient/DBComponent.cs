@@ -111,7 +111,7 @@ namespace WPT_WebServiceClient
             Database db = DatabaseFactory.CreateDatabase();
             System.Data.Common.DbCommand dbCommand = db.GetStoredProcCommand("[usp_InsertFwdChannelData]");
 
-            db.AddInParameter(dbCommand, "@RawDataID", DbType.Int16, objFwdChannelData.RawDataID);
+            db.AddInParameter(dbCommand, "@RawDataID", DbType.Int32, objFwdChannelData.RawDataID);
             db.AddInParameter(dbCommand, "@NetworkId", DbType.Int16, objFwdChannelData.NetworkID);
             db.AddInParameter(dbCommand, "@HopCount", DbType.Int16, objFwdChannelData.HopCount);
             db.AddInParameter(dbCommand, "@MessageType", DbType.Int16, objFwdChannelData.MsgType);
