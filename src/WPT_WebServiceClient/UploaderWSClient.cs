@@ -3,6 +3,7 @@
 using EvnoTec.WPTUploadService;
 using System;
 using System.Data;
+using System.ServiceModel;
 using System.Windows.Forms;
 
 #endregion
@@ -88,7 +89,7 @@ namespace WPT_WebServiceClient {
                     if (!isSuccess)
                     {
                         isSuccess = false;
-                        UploadData(objWSClient, objUploadInputClass, ds);    
+                        UploadData(objWSClient = Usable(objWSClient, "UploadServiceSoap1"), objUploadInputClass, ds);
                         isSuccess = true;
                         progrssBar.Value += progrssBar.Step;
                     }
@@ -103,7 +104,7 @@ namespace WPT_WebServiceClient {
                     if (!isSuccess)
                     {
                         isSuccess = false;
-                        UploadData(objWSClient, objUploadInputClass, ds);                
+                        UploadData(objWSClient = Usable(objWSClient, "UploadServiceSoap1"), objUploadInputClass, ds);
                         isSuccess = true;
                         progrssBar.Value += progrssBar.Step;
                     }
@@ -115,7 +116,7 @@ namespace WPT_WebServiceClient {
                 }
                 finally
                 {
-                    objWSClient.Close();
+                    CloseOrAbort(objWSClient);
                 }
             return isSuccess;
         }
@@ -139,7 +140,7 @@ namespace WPT_WebServiceClient {
             {
                 if (objWSClient != null)
                 {
-                    objWSClient.Close();
+                    CloseOrAbort(objWSClient);
                 }
             }
             return _uploadStatus;
@@ -189,7 +190,7 @@ namespace WPT_WebServiceClient {
             try {
                 if (!isSuccess) {
                     isSuccess = false;
-                    UploadData(objWSClient, objUploadInputClass, ds);
+                    UploadData(objWSClient = Usable(objWSClient, "UploadServiceSoap1"), objUploadInputClass, ds);
                     isSuccess = true;
                 }
 
@@ -202,7 +203,7 @@ namespace WPT_WebServiceClient {
                 if (!isSuccess)
                 {
                     isSuccess = false;
-                    UploadData(objWSClient, objUploadInputClass, ds);
+                    UploadData(objWSClient = Usable(objWSClient, "UploadServiceSoap1"), objUploadInputClass, ds);
                     isSuccess  = true;
                 }
 
@@ -212,7 +213,7 @@ namespace WPT_WebServiceClient {
                 DeleteSite();
             }
             finally {
-                objWSClient.Close();
+                CloseOrAbort(objWSClient);
             }
 
 
@@ -233,6 +234,27 @@ namespace WPT_WebServiceClient {
             {
                 DeleteSite();
             }
+        }
+
+        /// <summary>
+        /// The client, or where a failed call left its channel faulted, which takes no more calls, a new one for the
+        /// endpoint, the faulted one aborted.
+        /// </summary>
+        private static UploadServiceSoapClient Usable(UploadServiceSoapClient objWSClient, string endpointName) {
+            if (objWSClient.State != CommunicationState.Faulted)
+                return objWSClient;
+            objWSClient.Abort();
+            return new UploadServiceSoapClient(endpointName);
+        }
+
+        /// <summary>
+        /// Closes the client; a faulted one cannot be closed and is aborted.
+        /// </summary>
+        private static void CloseOrAbort(UploadServiceSoapClient objWSClient) {
+            if (objWSClient.State == CommunicationState.Faulted)
+                objWSClient.Abort();
+            else
+                objWSClient.Close();
         }
 
         private void DeleteSite(){
