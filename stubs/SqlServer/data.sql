@@ -102,5 +102,5 @@ INSERT INTO WPT_BwdChannelData (NodeID, NetworkID, RawData, AckRcvd, CreatedTime
   (x'0106'::int, 1, '0A 01 01 06 48', false, localtimestamp(0) - interval '1 hour');
 INSERT INTO tmpWPT_NodeMonitor (NodeID, NetworkID, LastSeenTime, Status)
   SELECT OrginatorID, NetworkID, max(CreatedTime), 'Online' FROM WPT_FwdChannelData GROUP BY OrginatorID, NetworkID;
-INSERT INTO WPT_SiteSettings (ID, SiteName, LastUploadedTime) VALUES (1001, 'Sample Site', localtimestamp(0) - interval '2 days');
+INSERT INTO WPT_SiteSettings (ID, SiteName, LastUploadedTime) VALUES (1001, 'Sample Site', localtimestamp(0) - interval '1 hour');
 INSERT INTO WPT_SysConfig (ConfigName, ConfigValue) VALUES ('CalibrationSetup', '8.0, 2.5');

@@ -98,7 +98,7 @@ namespace EvnoTec.Tests
                 Assert.StartsWith("Last Updated at ", checker.DiagnosticSummary);
                 Assert.Contains("(24 hour interval)", checker.DiagnosticSummary);
                 Assert.Equal(missed, checker.DiagnosticSummary.EndsWith(Resources.STATUS_MISSED_UPLOAD));
-                Assert.Equal(Diagnostic_Result.OK, checker.DiagnosticResult);
+                Assert.Equal(missed ? Diagnostic_Result.Warning : Diagnostic_Result.OK, checker.DiagnosticResult);
             }
         }
     }

@@ -307,7 +307,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                     diagnosticSummary = string.Format(Resources.STATUS_UPLOADED_INTERVAL, uploadTime.ToString(), hourInterval);
                     if ((DateTime.Now - uploadTime).TotalSeconds > intervalInSeconds)
                     {
-                        diagnosticResult = Diagnostic_Result.OK;
+                        diagnosticResult = Diagnostic_Result.Warning;
                         diagnosticSummary += Resources.STATUS_MISSED_UPLOAD;
                     }
                     return;
