@@ -47,6 +47,7 @@ namespace WPT_WebServiceClient {
                     }
                     else
                     {
+                        isNewSite = false;
                         objDBComponent.CreateSite(siteID);
                     }
 
@@ -163,6 +164,7 @@ namespace WPT_WebServiceClient {
                     isNewSite = true;
                 }
                 else {
+                    isNewSite = false;
                     objDBComponent.CreateSite(siteID);
                 }
 
