@@ -78,7 +78,9 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 // get the connection url from "system.serviceModel/client" section
                 Uri uriConnect = new Uri(CENTRAL_UPLOAD_URL);
                 ClientSection clientSection = ConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
-                ChannelEndpointElementCollection channelElements = clientSection.ElementInformation.Properties[string.Empty].Value as ChannelEndpointElementCollection;
+                // without that section, the default url
+                ChannelEndpointElementCollection channelElements = clientSection == null ? new ChannelEndpointElementCollection()
+                    : clientSection.ElementInformation.Properties[string.Empty].Value as ChannelEndpointElementCollection;
                 foreach (ChannelEndpointElement channelElement in channelElements)
                 {
                     uriConnect = channelElement.Address;
