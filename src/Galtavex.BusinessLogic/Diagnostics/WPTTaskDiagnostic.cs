@@ -184,6 +184,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                         }
                     }
                 }                
+                p.Dispose();
             }
             catch
             {
