@@ -97,12 +97,14 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                     processName = "sqlservr";
                     process = new PerformanceCounter("Process", "Working Set", processName);
                     value = process.NextValue() / 1024f / 1024f;    // MB
+                    process.Dispose();
                 }
                 else if (serviceName == Resources.SERVICE_IIS)
                 {
                     processName = "aspnet_wp";
                     process = new PerformanceCounter("Process", "Working Set", processName);
                     value = process.NextValue() / 1024f / 1024f;    // MB
+                    process.Dispose();
                 }
                 hasData = true;
             }
@@ -130,6 +132,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                     value = process.NextValue();
                     Thread.Sleep(1000);
                     value += process.NextValue();
+                    process.Dispose();
                 }
                 else if (serviceName == Resources.SERVICE_IIS)
                 {
@@ -138,6 +141,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                     value = process.NextValue();
                     Thread.Sleep(1000);                    
                     value += process.NextValue();
+                    process.Dispose();
                 }
                 hasData = true;
             }
