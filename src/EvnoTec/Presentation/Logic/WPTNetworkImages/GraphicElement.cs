@@ -87,6 +87,8 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
             y = parentLevel.yStart;
 
             grBase.DrawImage(elementBitmap, x, y);
+            grElement.Dispose();
+            elementBitmap.Dispose();
 
             if (parentElement != null)
             {
