@@ -125,6 +125,8 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
                 (deviceIndexNoDuplicates*3);
 
             grBase.DrawImage(elementBitmap, x, y);
+            grElement.Dispose();
+            elementBitmap.Dispose();
 
             if (parentElement != null)
             {
