@@ -385,6 +385,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
                     curLevel = newLevel;
                 }
 
+                grBase.Dispose();
                 return imgBase;
             }
             catch (System.ArgumentException)
