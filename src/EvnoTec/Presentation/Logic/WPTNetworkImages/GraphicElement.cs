@@ -40,7 +40,10 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
         public void SetFraphicConstants()
         {
             if (ft.Size != 16)
+            {
+                ft.Dispose();
                 ft = new Font("Arial", 16);
+            }
 
             if (pen.Width != 2f)
             {
@@ -52,7 +55,10 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
         public void ChangeToLSConstants()
         {
             if (ft.Size == 16)
+            {
+                ft.Dispose();
                 ft = new Font("Arial", 11);
+            }
 
             if (pen.Width == 2f)
             {
