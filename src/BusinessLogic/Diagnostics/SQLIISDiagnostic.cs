@@ -308,7 +308,8 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 if (ctrl.Status == ServiceControllerStatus.Stopped)
                 {
                     // the standard SQL service may run instead, as CheckServiceStatus allows
-                    isRunning = new ServiceController(Resources.SERVICE_SQL).Status != ServiceControllerStatus.Stopped;
+                    using (ServiceController standardSQLService = new ServiceController(Resources.SERVICE_SQL))
+                        isRunning = standardSQLService.Status != ServiceControllerStatus.Stopped;
                 }
                 else
                 {
