@@ -219,7 +219,7 @@ namespace EvnoTec.DataAccess.SQLServer
             dbCommand.CommandTimeout = 3600;
             dbCommand.Parameters.Add("@startTime", SqlDbType.DateTime).Value = startTime;
             dbCommand.Parameters.Add("@endTime", SqlDbType.DateTime).Value = endTime;
-            dbCommand.Parameters.Add("@interval", SqlDbType.Int).Value = interval == 0 ? 15 : interval;
+            dbCommand.Parameters.Add("@interval", SqlDbType.Int).Value = interval == 0 ? WPTPacketDataMapper.DEFAULT_REPORT_INTERVAL_MINUTE : interval;
 
             SqlDataReader reader = dbCommand.ExecuteReader();
 
