@@ -78,16 +78,7 @@ namespace EvnoTec.Tests
             Assert.Equal(2, rssi.GetDetailData().Count);
 
             // A second run that finds only the fluctuating link judges and sums up that alone
-            string errorCriteria = Settings.Default.WeakRSSI_AVG_ErrorCriteia;
-            Settings.Default["WeakRSSI_AVG_ErrorCriteia"] = "0";
-            try
-            {
-                Assert.Equal(Diagnostic_Result.Warning, rssi.Run());
-            }
-            finally
-            {
-                Settings.Default["WeakRSSI_AVG_ErrorCriteia"] = errorCriteria;
-            }
+            TestHost.WithSetting("WeakRSSI_AVG_ErrorCriteia", "0", () => Assert.Equal(Diagnostic_Result.Warning, rssi.Run()));
             Assert.Equal(Resources.STATUS_WEAK_RSSI_STD + ": 1", rssi.DiagnosticSummary);
         }
 
@@ -98,17 +89,11 @@ namespace EvnoTec.Tests
             SystemDiagnostic system = (SystemDiagnostic)new DiagnosticEngine(null, DateTime.Now.AddDays(-30), DateTime.Now).GroupDiagnosticList[2];
             FailedPacketDiagnostic failed = system.ItemDiagnosticList.OfType<FailedPacketDiagnostic>().Single();
             // The sample's failing WPT and RWAL count as warnings below this error threshold
-            string errorCriteria = Settings.Default.FailedPacket_ErrorCriteia;
-            Settings.Default["FailedPacket_ErrorCriteia"] = "100";
-            try
+            TestHost.WithSetting("FailedPacket_ErrorCriteia", "100", () =>
             {
                 failed.Run();
                 failed.Run();
-            }
-            finally
-            {
-                Settings.Default["FailedPacket_ErrorCriteia"] = errorCriteria;
-            }
+            });
 
             Assert.Equal(new[] { 1, 1 }, new[] { failed.GetWPTPacketWarningCount(), failed.GetRWALPacketWarningCount() });
 

@@ -100,16 +100,7 @@ namespace EvnoTec.Tests
             TestHost.SetUpSYRAROHost();
             string webConfig = Path.Combine("C:\\inetpub\\wwwroot\\WPTWebApp\\", "web.config");
             File.WriteAllText(webConfig, File.ReadAllText(webConfig).Replace("V1.1.3.0", version));
-            string leastSupported = Settings.Default.Least_Supported_SW_Version;
-            Settings.Default["Least_Supported_SW_Version"] = "1.1.9";
-            try
-            {
-                TestHost.Click(form, "btnRun");
-            }
-            finally
-            {
-                Settings.Default["Least_Supported_SW_Version"] = leastSupported;
-            }
+            TestHost.WithSetting("Least_Supported_SW_Version", "1.1.9", () => TestHost.Click(form, "btnRun"));
 
             Assert.Equal(version.Substring(0, version.Length - 2), form.MainSYRAROVersion);
             Assert.Equal(outdated, form.Controls.Find("lblSYRAROVersion", true).Single().ForeColor == System.Drawing.Color.Red);

@@ -176,6 +176,23 @@ namespace EvnoTec.Tests
         }
 
         /// <summary>
+        /// Takes the steps with an application setting changed, then sets it back.
+        /// </summary>
+        public static void WithSetting(string name, string value, Action steps)
+        {
+            object saved = EvnoTec.Properties.Settings.Default[name];
+            EvnoTec.Properties.Settings.Default[name] = value;
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                EvnoTec.Properties.Settings.Default[name] = saved;
+            }
+        }
+
+        /// <summary>
         /// Adds packets of RWAL 16, which the sample has registered but never heard, newest first, an hour apart.
         /// </summary>
         public static void AddRWAL16Packets(params string[] firmware)
