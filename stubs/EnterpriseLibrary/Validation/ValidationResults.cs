@@ -1,5 +1,5 @@
 // Stand-in for Enterprise Library's Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResults: the result
-// type of IValidableObject.Validate() (Valid/DataModel/Base/IValidableObject.cs).
+// type of IValidableObject.Validate() (BusinessLogic/DataModel/Base/IValidableObject.cs).
 namespace Microsoft.Practices.EnterpriseLibrary.Validation
 {
     /// <summary>
