@@ -1,5 +1,5 @@
 // Stand-in for SMO's Microsoft.SqlServer.Management.Common.ServerConnection (Microsoft.SqlServer.ConnectionInfo): the
-// members EvnoTec_GUI/Presentation/Logic/ActionViewPresenter.cs calls; the connection is a System.Data.SqlClient one.
+// members Presentation/Logic/ActionViewPresenter.cs calls; the connection is a System.Data.SqlClient one.
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 

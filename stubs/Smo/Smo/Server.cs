@@ -1,5 +1,5 @@
 // Stand-in for SMO's Microsoft.SqlServer.Management.Smo.Server (Microsoft.SqlServer.Smo): the members
-// EvnoTec_GUI/Presentation/Logic/ActionViewPresenter.cs calls.
+// Presentation/Logic/ActionViewPresenter.cs calls.
 using System.Data.SqlClient;
 using Microsoft.SqlServer.Management.Common;
 
