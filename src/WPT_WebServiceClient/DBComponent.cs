@@ -16,9 +16,7 @@ namespace WPT_WebServiceClient
         {
             Database db = DatabaseFactory.CreateDatabase();
             System.Data.Common.DbCommand dbCommand = db.GetStoredProcCommand("[usp_GetDataForServerUpload]");
-            DataSet ds = null;
-
-            ds = db.ExecuteDataSet(dbCommand);
+            DataSet ds = db.ExecuteDataSet(dbCommand);
             ds.Tables[0].TableName = "WPT_SiteSettings";
             ds.Tables[1].TableName = "WPT_Nodes";
             ds.Tables[2].TableName = "WPT_FwdChannelData";
@@ -100,10 +98,7 @@ namespace WPT_WebServiceClient
         {
             Database db = DatabaseFactory.CreateDatabase();
             System.Data.Common.DbCommand dbCommand = db.GetStoredProcCommand("usp_GetFwdChannelData");
-            DataSet ds = null;
-
-            ds = db.ExecuteDataSet(dbCommand);
-            return ds;
+            return db.ExecuteDataSet(dbCommand);
         }
 
         public bool InsertFwdChanneldata(FwdChannelData objFwdChannelData)
@@ -171,8 +166,7 @@ namespace WPT_WebServiceClient
             }
             else
             {
-                Exception taskExp = new Exception(dbCommand.Parameters["@p_ErrorMsg"].Value.ToString());
-                throw taskExp;
+                throw new Exception(dbCommand.Parameters["@p_ErrorMsg"].Value.ToString());
             }
         }
 
@@ -189,8 +183,7 @@ namespace WPT_WebServiceClient
             }
             else
             {
-                Exception taskExp = new Exception(dbCommand.Parameters["@p_ErrorMsg"].Value.ToString());
-                throw taskExp;
+                throw new Exception(dbCommand.Parameters["@p_ErrorMsg"].Value.ToString());
             }
         }
         #endregion

@@ -33,7 +33,6 @@ namespace WPT_WebServiceClient {
         {
             UploadServiceSoapClient objWSClient = new UploadServiceSoapClient("UploadServiceSoap1");
             UploadInputClass objUploadInputClass = new UploadInputClass();
-            UploadOutputClass objUploadOutputClass = new UploadOutputClass();
             DataSet ds = new DataSet();
             progrssBar.Value += progrssBar.Step;
                 bool isSuccess = false;
@@ -154,7 +153,6 @@ namespace WPT_WebServiceClient {
         private void uploadData() {
             UploadServiceSoapClient objWSClient = new UploadServiceSoapClient("UploadServiceSoap1");
             UploadInputClass objUploadInputClass = new UploadInputClass();
-            UploadOutputClass objUploadOutputClass = new UploadOutputClass();
             DataSet ds = new DataSet(); 
             bool isSuccess = false;
             try {
@@ -222,8 +220,7 @@ namespace WPT_WebServiceClient {
         }
 
         private void UploadData(UploadServiceSoapClient objWSClient, UploadInputClass objUploadInputClass,DataSet ds){
-            UploadOutputClass objUploadOutputClass = new UploadOutputClass();
-            objUploadOutputClass = objWSClient.UploadDataVersion2(objUploadInputClass);
+            UploadOutputClass objUploadOutputClass = objWSClient.UploadDataVersion2(objUploadInputClass);
             if (objUploadOutputClass.Status == 0)
             {
                 if (isNewSite)
