@@ -40,7 +40,7 @@ namespace WPT_WebServiceClient
             Database db = DatabaseFactory.CreateDatabase();
             string sQuery = "Update WPT_SiteSettings SET LastUploadedTime=@LastUploadedTime";
             System.Data.Common.DbCommand dbCommand = db.GetSqlStringCommand(sQuery);
-            db.AddInParameter(dbCommand, "@LastUploadedTime", DbType.String, (object)LastUploadedTime ?? string.Empty);
+            db.AddInParameter(dbCommand, "@LastUploadedTime", DbType.String, LastUploadedTime ?? string.Empty);
             return executeNonQuery(db, dbCommand);
         }
 
