@@ -1,5 +1,3 @@
-using Microsoft.Practices.EnterpriseLibrary.Data;
-
 namespace WPT_WebServiceClient
 {
     public class FwdChannelData
