@@ -217,7 +217,7 @@ public class Store
     }
 }
 
-// The messages, shaped as the client contract (Reference.cs, Reference2.cs) serialises them.
+// The messages, shaped as the client contract (Reference.cs, UploadServiceSoap.cs) serialises them.
 public class UploadInputClass
 {
     public int SiteID;
