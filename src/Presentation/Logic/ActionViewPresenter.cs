@@ -6,8 +6,6 @@ using Microsoft.SqlServer.Management.Smo;
 
 using System.IO;
 using EvnoTec.Properties;
-using EvnoTec.Presentation.Forms;
-
 using EvnoTec.BusinessLogic.Diagnostics;
 
 namespace EvnoTec.Presentation.Logic

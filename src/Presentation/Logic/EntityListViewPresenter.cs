@@ -1,6 +1,5 @@
 using System;
 using EvnoTec.BusinessLogic.DataModel.Base;
-using EvnoTec.BusinessLogic.DataModel;
 
 namespace EvnoTec.Presentation.Logic
 {

@@ -1,5 +1,3 @@
-using EvnoTec.BusinessLogic.DataModel;
-
 namespace EvnoTec.Presentation.Logic
 {
     public interface IInstallationView

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using EvnoTec.Presentation.Forms;
 using EvnoTec.BusinessLogic.Diagnostics;
 using EvnoTec.BusinessLogic.DataModel;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Xml;

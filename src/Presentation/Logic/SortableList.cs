@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Reflection;
 using System.ComponentModel;
 using System.Collections.Generic;

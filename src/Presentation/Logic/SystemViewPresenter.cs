@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using EvnoTec.BusinessLogic.Diagnostics;
 using EvnoTec.Presentation.Forms;
 
-using EvnoTec.Properties;
-
 namespace EvnoTec.Presentation.Logic
 {
     /// <summary>

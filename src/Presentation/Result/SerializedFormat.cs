@@ -1,5 +1,3 @@
-using System.Runtime.Serialization.Formatters;
-
 namespace EvnoTec.Presentation.Result
 {
     public enum SerializedFormat
