@@ -58,79 +58,79 @@ namespace EvnoTec.Presentation.Result
 
             if (typeof(T) == typeof(WPTNode))
             {
-                InstallationResult installationResult = InstallationDiagnostic as InstallationResult;
+                InstallationResult installationResult = InstallationDiagnostic;
                 resultCollection = installationResult.WPTTallyDiagnostic.DetailResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(RWAL))
             {
-                InstallationResult installationResult = InstallationDiagnostic as InstallationResult;
+                InstallationResult installationResult = InstallationDiagnostic;
                 resultCollection = installationResult.RWALTallyDiagnostic.DetailResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(WPTNodeDUP))
             {
-                InstallationResult installationResult = InstallationDiagnostic as InstallationResult;
+                InstallationResult installationResult = InstallationDiagnostic;
                 resultCollection = installationResult.DuplicationDiagnostic.DetailWPTResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(RWALDUP))
             {
-                InstallationResult installationResult = InstallationDiagnostic as InstallationResult;
+                InstallationResult installationResult = InstallationDiagnostic;
                 resultCollection = installationResult.DuplicationDiagnostic.DetailRWALResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(HopInfo))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.HighHopDiagnostic.DetailResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(WPTFailedPacketData))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.FailedPacketDiagnostic.DetailWPTResult as IList<T>;
                 return resultCollection;    
             }
             else if (typeof(T) == typeof(RWALFailedPacketData))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.FailedPacketDiagnostic.DetailRWALResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(WPTCountData))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.HighWPTDiagnostic.DetailHUBResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(WPTCountDataRWAL))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.HighWPTDiagnostic.DetailRWALResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(RSSI))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.WeakRSSIDiagnostic.DetailResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(WPTVersion))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.FWVersionDiagnostic.DetailWPTResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(RWALVersion))
             {
-                SystemResult systemResult = SystemDiagnostic as SystemResult;
+                SystemResult systemResult = SystemDiagnostic;
                 resultCollection = systemResult.FWVersionDiagnostic.DetailRWALResult as IList<T>;
                 return resultCollection;
             }
             else if (typeof(T) == typeof(NonCalibratedWPT))
             {
-                HVACResult hvacResult = HVACDiagnostic as HVACResult;
+                HVACResult hvacResult = HVACDiagnostic;
                 resultCollection = hvacResult.NodeCalibrationDiagnostic.DetailResult as IList<T>;
                 return resultCollection;
             }
