@@ -54,85 +54,57 @@ namespace EvnoTec.Presentation.Result
 
         public IList<T> GetAll<T>()
         {
-            IList<T> resultCollection;
-
             if (typeof(T) == typeof(WPTNode))
             {
-                InstallationResult installationResult = InstallationDiagnostic;
-                resultCollection = installationResult.WPTTallyDiagnostic.DetailResult as IList<T>;
-                return resultCollection;
+                return InstallationDiagnostic.WPTTallyDiagnostic.DetailResult as IList<T>;
             }
             else if (typeof(T) == typeof(RWAL))
             {
-                InstallationResult installationResult = InstallationDiagnostic;
-                resultCollection = installationResult.RWALTallyDiagnostic.DetailResult as IList<T>;
-                return resultCollection;
+                return InstallationDiagnostic.RWALTallyDiagnostic.DetailResult as IList<T>;
             }
             else if (typeof(T) == typeof(WPTNodeDUP))
             {
-                InstallationResult installationResult = InstallationDiagnostic;
-                resultCollection = installationResult.DuplicationDiagnostic.DetailWPTResult as IList<T>;
-                return resultCollection;
+                return InstallationDiagnostic.DuplicationDiagnostic.DetailWPTResult as IList<T>;
             }
             else if (typeof(T) == typeof(RWALDUP))
             {
-                InstallationResult installationResult = InstallationDiagnostic;
-                resultCollection = installationResult.DuplicationDiagnostic.DetailRWALResult as IList<T>;
-                return resultCollection;
+                return InstallationDiagnostic.DuplicationDiagnostic.DetailRWALResult as IList<T>;
             }
             else if (typeof(T) == typeof(HopInfo))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.HighHopDiagnostic.DetailResult as IList<T>;
-                return resultCollection;
+                return SystemDiagnostic.HighHopDiagnostic.DetailResult as IList<T>;
             }
             else if (typeof(T) == typeof(WPTFailedPacketData))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.FailedPacketDiagnostic.DetailWPTResult as IList<T>;
-                return resultCollection;    
+                return SystemDiagnostic.FailedPacketDiagnostic.DetailWPTResult as IList<T>;
             }
             else if (typeof(T) == typeof(RWALFailedPacketData))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.FailedPacketDiagnostic.DetailRWALResult as IList<T>;
-                return resultCollection;
+                return SystemDiagnostic.FailedPacketDiagnostic.DetailRWALResult as IList<T>;
             }
             else if (typeof(T) == typeof(WPTCountData))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.HighWPTDiagnostic.DetailHUBResult as IList<T>;
-                return resultCollection;
+                return SystemDiagnostic.HighWPTDiagnostic.DetailHUBResult as IList<T>;
             }
             else if (typeof(T) == typeof(WPTCountDataRWAL))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.HighWPTDiagnostic.DetailRWALResult as IList<T>;
-                return resultCollection;
+                return SystemDiagnostic.HighWPTDiagnostic.DetailRWALResult as IList<T>;
             }
             else if (typeof(T) == typeof(RSSI))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.WeakRSSIDiagnostic.DetailResult as IList<T>;
-                return resultCollection;
+                return SystemDiagnostic.WeakRSSIDiagnostic.DetailResult as IList<T>;
             }
             else if (typeof(T) == typeof(WPTVersion))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.FWVersionDiagnostic.DetailWPTResult as IList<T>;
-                return resultCollection;
+                return SystemDiagnostic.FWVersionDiagnostic.DetailWPTResult as IList<T>;
             }
             else if (typeof(T) == typeof(RWALVersion))
             {
-                SystemResult systemResult = SystemDiagnostic;
-                resultCollection = systemResult.FWVersionDiagnostic.DetailRWALResult as IList<T>;
-                return resultCollection;
+                return SystemDiagnostic.FWVersionDiagnostic.DetailRWALResult as IList<T>;
             }
             else if (typeof(T) == typeof(NonCalibratedWPT))
             {
-                HVACResult hvacResult = HVACDiagnostic;
-                resultCollection = hvacResult.NodeCalibrationDiagnostic.DetailResult as IList<T>;
-                return resultCollection;
+                return HVACDiagnostic.NodeCalibrationDiagnostic.DetailResult as IList<T>;
             }
             else
             {
