@@ -142,8 +142,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
             {
                 //To make sure that we are dealing with the Packets
                 //according in respect to their time.
-                PacketDateComparer comp = new PacketDateComparer();
-                rwalPacketList.Sort(comp);
+                rwalPacketList.Sort(new PacketDateComparer());
 
                 List<RWALPacketData> rwalPacketListCopy = new List<RWALPacketData>(rwalPacketList);
 
