@@ -70,7 +70,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
             if (duplicateElement != null)
             {
                 grBase.DrawLine(pen,
-                    duplicateElement.x + 25, duplicateElement.y + 50,
+                    duplicateElement.x + 25, duplicateElement.y + GraphicConst.DeviceSquare,
                     parentElement.x + 25, parentElement.y
                     );
                 return;
@@ -86,8 +86,8 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
 
             grElement.DrawString(device.ID.ToString("X2"), ft, bsh, 9.0f, 13.5f);
 
-            x = parentLevel.xStart + (deviceIndexNoDuplicates * 50) +
-                (deviceIndexNoDuplicates * 10);
+            x = parentLevel.xStart + (deviceIndexNoDuplicates * GraphicConst.DeviceSquare) +
+                (deviceIndexNoDuplicates * GraphicConst.DeviceBufferX);
             y = parentLevel.yStart;
 
             grBase.DrawImage(elementBitmap, x, y);
@@ -97,7 +97,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
             if (parentElement != null)
             {
                 grBase.DrawLine(pen,
-                    x + 25, y + 50,
+                    x + 25, y + GraphicConst.DeviceSquare,
                     parentElement.x + 25, parentElement.y
                     );
             }
@@ -108,7 +108,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
             if (duplicateElement != null)
             {
                 grBase.DrawLine(pen,
-                    duplicateElement.x + 30, duplicateElement.y + 15,
+                    duplicateElement.x + GraphicConst.DeviceSquare30, duplicateElement.y + 15,
                     parentElement.x, parentElement.y + 15
                     );
                 return;
@@ -125,8 +125,8 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
             grElement.DrawString(device.ID.ToString("X2"), ft, bsh, 4.0f, 7.0f);
 
             x = parentLevel.xStart_LS;
-            y = parentLevel.yStart_LS + (deviceIndexNoDuplicates * 30) +
-                (deviceIndexNoDuplicates*3);
+            y = parentLevel.yStart_LS + (deviceIndexNoDuplicates * GraphicConst.DeviceSquare30) +
+                (deviceIndexNoDuplicates*GraphicConst.DeviceBufferY_LS);
 
             grBase.DrawImage(elementBitmap, x, y);
             grElement.Dispose();
@@ -135,7 +135,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
             if (parentElement != null)
             {
                 grBase.DrawLine(pen,
-                    x + 30, y + 15,
+                    x + GraphicConst.DeviceSquare30, y + 15,
                     parentElement.x, parentElement.y + 15
                     );
             }
@@ -149,9 +149,9 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
         {
             get {
 
-                int len = CountNoDuplicates * 50 +
-                (CountNoDuplicates - 1) * 10;
-                return (600 - len) / 2;
+                int len = CountNoDuplicates * GraphicConst.DeviceSquare +
+                (CountNoDuplicates - 1) * GraphicConst.DeviceBufferX;
+                return (GraphicConst.BaseWidth - len) / 2;
                 
             }
         }
@@ -160,7 +160,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
         {
             get
             {
-                return 800 - ((graphLevel + 1) * 50 + (graphLevel + 1) * 35);
+                return GraphicConst.BaseHeight - ((graphLevel + 1) * GraphicConst.DeviceSquare + (graphLevel + 1) * GraphicConst.DeviceBufferY);
             }
         }
 
@@ -168,7 +168,7 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
         {
             get
             {
-                int val = 700 - ((graphLevel + 1) * 30 + (graphLevel + 1) * 20);
+                int val = 700 - ((graphLevel + 1) * GraphicConst.DeviceSquare30 + (graphLevel + 1) * GraphicConst.DeviceBufferX_LS);
                 return val + 4;
             }
         }
@@ -177,8 +177,8 @@ namespace EvnoTec.Presentation.Logic.WPTNetworkImages
         {
             get
             {
-                int len = CountNoDuplicates * 30 + (CountNoDuplicates - 1) * 3;
-                return (223 - len) / 2;
+                int len = CountNoDuplicates * GraphicConst.DeviceSquare30 + (CountNoDuplicates - 1) * GraphicConst.DeviceBufferY_LS;
+                return (GraphicConst.BaseHeight_LS - len) / 2;
             }
         }
 
