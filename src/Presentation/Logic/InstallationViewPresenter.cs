@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EvnoTec.Presentation.Forms;
 using EvnoTec.BusinessLogic.Diagnostics;
 using EvnoTec.BusinessLogic.DataModel;
+using EvnoTec.Models;
 
 namespace EvnoTec.Presentation.Logic
 {
@@ -232,12 +233,12 @@ namespace EvnoTec.Presentation.Logic
             ReviewChecked = reviewChecked;   // update review check result
             if (reviewChecked)
             {
-                view.ReviewImage(0);
+                view.ReviewImage((int)Images.OK);
                 view.ReviewLableText = Properties.Resources.STR_REVIEW_AFTER;
             }
             else
             {
-                view.ReviewImage(1);
+                view.ReviewImage((int)Images.Warning);
                 view.ReviewLableText = Properties.Resources.STR_REVIEW_BEFORE;
             }
             (ParentPresenter as MainViewPresenter).ChangeTabPageStatus(Main_TabPages.Installation, reviewChecked);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EvnoTec.BusinessLogic.Diagnostics;
 using EvnoTec.Presentation.Forms;
+using EvnoTec.Models;
 
 namespace EvnoTec.Presentation.Logic
 {
@@ -346,12 +347,12 @@ namespace EvnoTec.Presentation.Logic
             this.ReviewChecked = reviewChecked;
             if (reviewChecked == true)
             {
-                view.ReviewImage(0);
+                view.ReviewImage((int)Images.OK);
                 view.ReviewLableText = EvnoTec.Properties.Resources.STR_REVIEW_AFTER;
             }
             else
             {
-                view.ReviewImage(1);
+                view.ReviewImage((int)Images.Warning);
                 view.ReviewLableText = EvnoTec.Properties.Resources.STR_REVIEW_BEFORE;
             }
             ((MainViewPresenter)this.ParentPresenter).ChangeTabPageStatus(Main_TabPages.System, this.ReviewChecked);
