@@ -172,22 +172,22 @@ namespace EvnoTec.Presentation.Logic
 			Microsoft.SqlServer.Management.Smo.Server svr = new Microsoft.SqlServer.Management.Smo.Server(svrConn);
             svr.KillAllProcesses(csb.InitialCatalog);
 			// Define a Restore object variable.
-			Restore rstDBIncr = new Restore();
+			Restore rstDBFull = new Restore();
 
 			// Restore the whole database over the existing one and recover the transactions.
-			rstDBIncr.Action = RestoreActionType.Database;
-            rstDBIncr.Database = csb.InitialCatalog;
-			BackupDeviceItem bdiIncr = new BackupDeviceItem(backUpFilePath, DeviceType.File);
-			rstDBIncr.Devices.Add(bdiIncr);
-			rstDBIncr.ReplaceDatabase = true;
-			rstDBIncr.NoRecovery = false;
+			rstDBFull.Action = RestoreActionType.Database;
+            rstDBFull.Database = csb.InitialCatalog;
+			BackupDeviceItem bdi = new BackupDeviceItem(backUpFilePath, DeviceType.File);
+			rstDBFull.Devices.Add(bdi);
+			rstDBFull.ReplaceDatabase = true;
+			rstDBFull.NoRecovery = false;
 
 			//Set up completion status event handler
-			rstDBIncr.PercentComplete += new PercentCompleteEventHandler(CompletionStatusInPercent);
-			rstDBIncr.Complete += new ServerMessageEventHandler(Operation_Completed);
+			rstDBFull.PercentComplete += new PercentCompleteEventHandler(CompletionStatusInPercent);
+			rstDBFull.Complete += new ServerMessageEventHandler(Operation_Completed);
 
 			// Run SqlRestore
-			rstDBIncr.SqlRestore(svr);
+			rstDBFull.SqlRestore(svr);
 			svrConn.Disconnect();
 
 			((MainViewPresenter)this.ParentPresenter).ClearGUI();
