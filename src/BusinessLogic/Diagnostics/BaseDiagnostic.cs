@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvnoTec.BusinessLogic.Diagnostics;
 namespace EvnoTec.BusinessLogic.Diagnostics
 {
 	public abstract class BaseDiagnostic

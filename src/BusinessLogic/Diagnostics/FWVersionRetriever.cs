@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.SQLServer;
 using EvnoTec.DataAccess.Base;
-using System.Globalization;
 
 namespace EvnoTec.BusinessLogic.Diagnostics
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using EvnoTec.BusinessLogic.DataModel;
 
 namespace EvnoTec.BusinessLogic.Diagnostics
 {

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.Properties;

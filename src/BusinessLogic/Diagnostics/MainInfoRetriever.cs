@@ -1,6 +1,4 @@
-using System;
 using System.Management;
-using System.Security.Cryptography;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.Properties;

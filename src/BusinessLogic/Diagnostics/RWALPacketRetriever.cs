@@ -1,7 +1,5 @@
 using System;
-using System.Transactions;
 using System.Collections.Generic;
-using System.Linq;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
 

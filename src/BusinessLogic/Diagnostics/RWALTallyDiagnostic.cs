@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.Properties;
 using EvnoTec.DataAccess.Base;

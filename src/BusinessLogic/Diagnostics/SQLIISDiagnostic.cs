@@ -1,10 +1,8 @@
 using EvnoTec.Properties;
 using EvnoTec.BusinessLogic.DataModel;
-using System;
 using System.Collections.Generic;
 using System.ServiceProcess;
 using System.Diagnostics;
-using System.Management;
 using System.Threading;
 
 namespace EvnoTec.BusinessLogic.Diagnostics

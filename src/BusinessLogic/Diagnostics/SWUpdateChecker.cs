@@ -1,5 +1,3 @@
-using System;
-
 namespace EvnoTec.BusinessLogic.Diagnostics
 {
     public class SWUpdateChecker: BaseDiagnostic

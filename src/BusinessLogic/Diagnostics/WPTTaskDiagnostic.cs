@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using EvnoTec.BusinessLogic.DataModel;
-using EvnoTec.DataAccess.Base;
 using EvnoTec.Properties;
 using System.Diagnostics;
-using System.ServiceProcess;
-using System.Management;
 using System.IO;
-using System.Transactions;
 
 namespace EvnoTec.BusinessLogic.Diagnostics
 {
