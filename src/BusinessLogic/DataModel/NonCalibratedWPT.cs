@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using EvnoTec.BusinessLogic.DataModel.Base;
-using EvnoTec.DataAccess.Base;
-using EvnoTec.DataAccess.Base.QueryModel;
 using System;
 
 namespace EvnoTec.BusinessLogic.DataModel
