@@ -65,9 +65,7 @@ namespace EvnoTec.BusinessLogic.DataModel
 
         public virtual decimal CalculateNewData()
         {
-            decimal dec = (decimal)0.0;
-
-            return dec;
+            return (decimal)0.0;
         }
 
 

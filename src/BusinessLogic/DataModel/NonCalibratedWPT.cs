@@ -135,8 +135,7 @@ namespace EvnoTec.BusinessLogic.DataModel
 
         public virtual decimal CalculateNewData()
         {
-            decimal result = 0;
-            return result;
+            return 0;
         }
 
     }

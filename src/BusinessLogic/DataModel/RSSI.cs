@@ -111,8 +111,7 @@ namespace EvnoTec.BusinessLogic.DataModel
 
         public virtual decimal CalculateNewData()
         {
-            decimal newData = 0;
-            return newData;
+            return 0;
         }
     }
 }

@@ -27,9 +27,7 @@ namespace EvnoTec.BusinessLogic.DataModel
 
         public virtual decimal CalculateNewData()
         {
-            decimal result = 0.0m;
-
-            return result;
+            return 0.0m;
         }
     }
 
@@ -60,9 +58,7 @@ namespace EvnoTec.BusinessLogic.DataModel
 
         public virtual decimal CalculateNewData()
         {
-            decimal result = 0.0m;
-
-            return result;
+            return 0.0m;
         }
     }
 
@@ -90,9 +86,7 @@ namespace EvnoTec.BusinessLogic.DataModel
 
         public virtual decimal CalculateNewData()
         {
-            decimal result = 0.0m;
-
-            return result;
+            return 0.0m;
         }
     }
 }

@@ -64,8 +64,7 @@ namespace EvnoTec.BusinessLogic.DataModel
 
         public virtual decimal CalculateNewData()
         {
-            decimal something = 0;
-            return something;
+            return 0;
         }
         #endregion
     }
