@@ -20,7 +20,7 @@ namespace EvnoTec.BusinessLogic.DataModel
                 throw new ArgumentNullException("id", "Id cannot be null");
             }
 
-            DeviceVersion deviceVersion = new DeviceVersion()
+            return new DeviceVersion()
             {
                 Id = id,
 
@@ -28,8 +28,6 @@ namespace EvnoTec.BusinessLogic.DataModel
 
                 Type = type
             };
-
-            return deviceVersion;
         }
 
         #endregion

@@ -19,7 +19,7 @@ namespace EvnoTec.BusinessLogic.DataModel
                 throw new ArgumentOutOfRangeException("siteID", "SiteID cannot be zero");
             }
 
-            var mainInfo = new MainInfo
+            return new MainInfo
             {
                 SiteID = siteID,
                 SiteName = siteName,
@@ -27,8 +27,6 @@ namespace EvnoTec.BusinessLogic.DataModel
                 ServerVersion = serverVersion,
                 HubVersion = hubVersion
             };
-
-            return mainInfo;
         }
 
         public MainInfo()

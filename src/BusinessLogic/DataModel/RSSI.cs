@@ -20,7 +20,7 @@ namespace EvnoTec.BusinessLogic.DataModel
                                  int locationInThePath)
         {
 
-            var rssi = new RSSI
+            return new RSSI
             {
                 Link = link,
                 Strength = strength,
@@ -30,8 +30,6 @@ namespace EvnoTec.BusinessLogic.DataModel
                 RawRSSIList = rawRSSIList,
                 LocationInThePath = locationInThePath
             };
-
-            return rssi;
         }
 
         public RSSI()

@@ -24,7 +24,7 @@ namespace EvnoTec.BusinessLogic.DataModel
                 throw new ArgumentNullException("id", "RWAL Id cannot be null");
             }
 
-            RWAL rwal = new RWAL()
+            return new RWAL()
             {
                 Id                  =  id,
 
@@ -36,8 +36,6 @@ namespace EvnoTec.BusinessLogic.DataModel
 
                 Status              =  status
             };
-
-            return rwal;
         }
 
         #endregion

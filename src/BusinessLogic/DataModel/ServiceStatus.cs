@@ -19,7 +19,7 @@ namespace EvnoTec.BusinessLogic.DataModel
                 throw new ArgumentNullException("name", "Service name cannot be null");
             }
 
-            ServiceStatus serviceStatus = new ServiceStatus
+            return new ServiceStatus
             {
                 Name = name,
                 OverallStatus = overallStatus,
@@ -30,8 +30,6 @@ namespace EvnoTec.BusinessLogic.DataModel
                 MemoryWarning = memoryWarning,
                 StatusEnum = statusEnum
             };
-
-            return serviceStatus;
         }
 
         public ServiceStatus()

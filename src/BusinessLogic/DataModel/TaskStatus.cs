@@ -17,7 +17,7 @@ namespace EvnoTec.BusinessLogic.DataModel
                 throw new ArgumentNullException("name", "Task name cannot be null");
             }
 
-            TaskStatus taskstatus = new TaskStatus
+            return new TaskStatus
             {
                 Name = name,
                 OverallStatus = overallStatus,
@@ -26,8 +26,6 @@ namespace EvnoTec.BusinessLogic.DataModel
                 RunAs = runAs,
                 OverallStatusEnum = overallStatusEnum
             };
-
-            return taskstatus;
         }
 
         public TaskStatus()

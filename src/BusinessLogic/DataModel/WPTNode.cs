@@ -18,7 +18,7 @@ namespace EvnoTec.BusinessLogic.DataModel
                 throw new ArgumentNullException("id", "Node Id cannot be null");
             }
 
-            WPTNode node = new WPTNode()
+            return new WPTNode()
             {
                 Id = id,
                 NetworkId = networkID,
@@ -28,8 +28,6 @@ namespace EvnoTec.BusinessLogic.DataModel
                 Type = type,
                 Status = status
             };
-
-            return node;
             
 
         }
