@@ -283,8 +283,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             {
                 ManagementObjectSearcher query = new ManagementObjectSearcher(scopePath, "SELECT * FROM AntivirusProduct");
 
-                ManagementObjectCollection queryResults = query.Get();
-                return queryResults;
+                return query.Get();
             }
             catch (Exception e)
             {
