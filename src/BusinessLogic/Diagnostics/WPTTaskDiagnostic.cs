@@ -475,7 +475,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             diagnosticResult = Diagnostic_Result.OK;
             bWarningExists = false;
 
-            bool bNotRunYetErrorFound = false;
+            bool bDidNotRunErrorFound = false;
             bool bIncorrectAuthorityFound = false;
 
             foreach (BusinessLogic.DataModel.TaskStatus item in detailItems)
@@ -483,7 +483,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
                 if (item.OverallStatus == errorCriteria[Resources.STATUS_TASK_CRITRIA])
                 {
                     diagnosticResult = Diagnostic_Result.Error;
-                    bNotRunYetErrorFound = true;
+                    bDidNotRunErrorFound = true;
                 }
 
                 if (item.OverallStatusEnum == Task_Status_Overall.Failed)
@@ -524,7 +524,7 @@ namespace EvnoTec.BusinessLogic.Diagnostics
             }
             else if(diagnosticResult == Diagnostic_Result.Error)
             {
-                if (bNotRunYetErrorFound)
+                if (bDidNotRunErrorFound)
                 {
                     // if any item did not run
                     diagnosticSummary = Resources.STATUS_TASK_NOTRUN;
