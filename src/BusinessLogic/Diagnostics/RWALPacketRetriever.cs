@@ -42,13 +42,13 @@ namespace EvnoTec.BusinessLogic.Diagnostics
         {
             if(detailRWALPacketItems != null)
                 detailRWALPacketItems.Clear();
-            DateTime StartTime = (parentDiagnostic ?? this).StartTime;    
-            DateTime EndTime = (parentDiagnostic ?? this).EndTime;
+            DateTime startTime = (parentDiagnostic ?? this).StartTime;    
+            DateTime endTime = (parentDiagnostic ?? this).EndTime;
             
             DataAccessProviderFactory factory = new DataAccessProviderFactory();
             using (IDataContext context = factory.GetDataContext())
             {
-                detailRWALPacketItems = context.GetAll<RWALPacketData>(StartTime, EndTime);
+                detailRWALPacketItems = context.GetAll<RWALPacketData>(startTime, endTime);
             }
             return diagnosticResult;
         }
