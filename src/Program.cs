@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.Presentation.Logic;
 using EvnoTec.Presentation.Forms;
 using System.Reflection;
