@@ -3,7 +3,6 @@ namespace EvnoTec.Presentation.Forms
     using System;
     using System.Windows.Forms;
     using EvnoTec.Presentation.Logic;
-    using EvnoTec;
     using EvnoTec.Properties;
 
     class ApplicationNavigationService : INavigationService

@@ -1,9 +1,5 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using EvnoTec.Presentation.Logic;
-using EvnoTec.DataAccess.SQLServer;
 
 namespace EvnoTec.Presentation.Forms
 {

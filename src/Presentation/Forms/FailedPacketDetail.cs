@@ -1,6 +1,4 @@
 using System;
-using System.Windows.Forms;
-using EvnoTec.Presentation.Forms;
 using EvnoTec.BusinessLogic.DataModel;
 
 namespace EvnoTec.Presentation.Forms

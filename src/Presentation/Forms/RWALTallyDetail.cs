@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using EvnoTec.BusinessLogic.DataModel;
 
 namespace EvnoTec.Presentation.Forms

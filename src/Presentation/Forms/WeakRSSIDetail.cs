@@ -1,10 +1,4 @@
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-
 using EvnoTec.BusinessLogic.DataModel;
-using EvnoTec.Presentation.Forms;
-using EvnoTec.BusinessLogic.Diagnostics;
 
 namespace EvnoTec.Presentation.Forms
 {
