@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using EvnoTec.Presentation.Logic;
-using EvnoTec.Properties;
 
 namespace EvnoTec.Presentation.Forms
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.Presentation.Logic;
 
 namespace EvnoTec.Presentation.Forms
