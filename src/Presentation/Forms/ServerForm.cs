@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using EvnoTec.Presentation.Logic;
+using EvnoTec.Models;
 
 namespace EvnoTec.Presentation.Forms
 {
@@ -392,10 +393,10 @@ namespace EvnoTec.Presentation.Forms
             this.SQLIISSummary = string.Empty;
             this.CentralSummary = string.Empty;
 
-			this.ServiceItemImage(3);
-			this.TaskItemImage(3);
-			this.SQLIISItemImage(3);
-			this.CentralItemImage(3);
+			this.ServiceItemImage((int)Images.Question);
+			this.TaskItemImage((int)Images.Question);
+			this.SQLIISItemImage((int)Images.Question);
+			this.CentralItemImage((int)Images.Question);
 
             this.EnableServiceItem = value;
             this.EnableTaskItem = value;
@@ -635,7 +636,7 @@ namespace EvnoTec.Presentation.Forms
                 if (value && cb_Server.Checked) cb_Server.Checked = false;
                 this.cb_Server.Enabled = value;
 				this.pBoxReview.Visible = value;
-				this.ReviewImage(1);
+				this.ReviewImage((int)Images.Warning);
 				this.ReviewLableText = EvnoTec.Properties.Resources.STR_REVIEW_BEFORE;
                 
             }
