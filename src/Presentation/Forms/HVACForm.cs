@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using EvnoTec.Presentation.Logic;
+using EvnoTec.Models;
 
 namespace EvnoTec.Presentation.Forms
 {
@@ -247,7 +248,7 @@ namespace EvnoTec.Presentation.Forms
                 cb_HVAC.Enabled = value;
                 pBoxReview.Visible = value;
 
-                ReviewImage(1);
+                ReviewImage((int)Images.Warning);
                 ReviewLableText = Properties.Resources.STR_REVIEW_BEFORE;
             }
 
