@@ -296,7 +296,7 @@ namespace EvnoTec.Presentation.Forms
 
         public void SWUpdateItemImage(int imageIndex)
         {
-            if (imageIndex == 0)
+            if (imageIndex == (int)Images.OK)
                 this.pBoxSW.Image = this.imageListItem.Images[(int)Images.Info];
             else
                 this.pBoxSW.Image = this.imageListItem.Images[imageIndex];
@@ -360,7 +360,7 @@ namespace EvnoTec.Presentation.Forms
 
         public void FWVersionItemImage(int imageIndex)
         {
-            if (imageIndex == 0)
+            if (imageIndex == (int)Images.OK)
                 this.pBoxFW.Image = this.imageListItem.Images[(int)Images.Info];
             else
                 this.pBoxFW.Image = this.imageListItem.Images[imageIndex];
