@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using EvnoTec.Presentation.Logic;
+using EvnoTec.Models;
 
 namespace EvnoTec.Presentation.Forms {
     public partial class ServiceDetail : Form, IServiceDetailView {
@@ -22,9 +23,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return pBoxDataCollector.Visible; }
             set {
                 if(value) {
-                    pBoxDataCollector.Image = imageListItem.Images[0];
+                    pBoxDataCollector.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    pBoxDataCollector.Image = imageListItem.Images[2];
+                    pBoxDataCollector.Image = imageListItem.Images[(int)Images.Error];
                 }
             }
         }
@@ -32,9 +33,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return pBoxDiagnostic.Visible; }
             set {
                 if(value) {
-                    pBoxDiagnostic.Image = imageListItem.Images[0];
+                    pBoxDiagnostic.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    pBoxDiagnostic.Image = imageListItem.Images[2];
+                    pBoxDiagnostic.Image = imageListItem.Images[(int)Images.Error];
                 }
             }
         }
@@ -42,9 +43,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return pBoxBCD.Visible; }
             set {
                 if(value) {
-                    pBoxBCD.Image = imageListItem.Images[0];
+                    pBoxBCD.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    pBoxBCD.Image = imageListItem.Images[2];
+                    pBoxBCD.Image = imageListItem.Images[(int)Images.Error];
                 }
             }
         }
@@ -52,9 +53,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return pBoxAlarm.Visible; }
             set {
                 if(value) {
-                    pBoxAlarm.Image = imageListItem.Images[0];
+                    pBoxAlarm.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    pBoxAlarm.Image = imageListItem.Images[2];
+                    pBoxAlarm.Image = imageListItem.Images[(int)Images.Error];
                 }
             }
         }
@@ -74,9 +75,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return antivirusInstalledPictureBox.Visible; }
             set {
                 if(value) {
-                    antivirusInstalledPictureBox.Image = imageListItem.Images[0];
+                    antivirusInstalledPictureBox.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    antivirusInstalledPictureBox.Image = imageListItem.Images[2];
+                    antivirusInstalledPictureBox.Image = imageListItem.Images[(int)Images.Error];
                 }
             }
         }
@@ -84,9 +85,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return antivirusIsMcAfeePictureBox.Visible; }
             set {
                 if(value) {
-                    antivirusIsMcAfeePictureBox.Image = imageListItem.Images[0];
+                    antivirusIsMcAfeePictureBox.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    antivirusIsMcAfeePictureBox.Image = imageListItem.Images[1];
+                    antivirusIsMcAfeePictureBox.Image = imageListItem.Images[(int)Images.Warning];
                 }
             }
         }
@@ -94,9 +95,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return antivirusRunningPictureBox.Visible; }
             set {
                 if(value) {
-                    antivirusRunningPictureBox.Image = imageListItem.Images[0];
+                    antivirusRunningPictureBox.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    antivirusRunningPictureBox.Image = imageListItem.Images[2];
+                    antivirusRunningPictureBox.Image = imageListItem.Images[(int)Images.Error];
                 }
             }
         }
@@ -104,9 +105,9 @@ namespace EvnoTec.Presentation.Forms {
             get { return antivirusUpToDatePictureBox.Visible; }
             set {
                 if(value) {
-                    antivirusUpToDatePictureBox.Image = imageListItem.Images[0];
+                    antivirusUpToDatePictureBox.Image = imageListItem.Images[(int)Images.OK];
                 } else {
-                    antivirusUpToDatePictureBox.Image = imageListItem.Images[1];
+                    antivirusUpToDatePictureBox.Image = imageListItem.Images[(int)Images.Warning];
                 }
             }
         }
