@@ -4,7 +4,6 @@ using EvnoTec.WPTUploadService;
 using System;
 using System.Data;
 using System.ServiceModel;
-using System.Windows.Forms;
 
 #endregion
 
