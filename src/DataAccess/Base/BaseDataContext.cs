@@ -1,4 +1,3 @@
-using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.BusinessLogic.DataModel.Base;
 using EvnoTec.DataAccess.Base.QueryModel;
 using System;

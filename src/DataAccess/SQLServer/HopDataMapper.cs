@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base.QueryModel;
 using EvnoTec.DataAccess.Base;

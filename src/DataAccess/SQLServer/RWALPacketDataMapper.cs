@@ -1,11 +1,8 @@
 using System;
 using System.Data;
-using System.Data.Common;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using System.Globalization;
 
-using Microsoft.Practices.EnterpriseLibrary.Data;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.Base.QueryModel;
 using EvnoTec.BusinessLogic.DataModel;

@@ -1,4 +1,3 @@
-using System.ServiceModel;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.Base.QueryModel;

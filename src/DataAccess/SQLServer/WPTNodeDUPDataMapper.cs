@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.Common;
 using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.Base.QueryModel;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -7,7 +6,6 @@ using EvnoTec.BusinessLogic.DataModel;
 using EvnoTec.DataAccess.Base;
 using EvnoTec.DataAccess.Base.QueryModel;
 using EvnoTec.Properties;
-using EvnoTec.Presentation;
 
 namespace EvnoTec.DataAccess.SQLServer
 {
