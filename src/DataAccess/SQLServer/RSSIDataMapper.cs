@@ -171,7 +171,7 @@ namespace EvnoTec.DataAccess.SQLServer
                 RSSI viewObject = null;
                 if (LinkData.ContainsKey(link))
                 {
-                    viewObject = LinkData[link] as RSSI;
+                    viewObject = LinkData[link];
                 }
                 else
                 {

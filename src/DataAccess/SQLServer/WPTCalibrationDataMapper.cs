@@ -288,7 +288,7 @@ namespace EvnoTec.DataAccess.SQLServer
             NonCalibratedWPT viewObj = null;
             if (NonCalibratedWPTData.ContainsKey(key))
             {
-                viewObj = NonCalibratedWPTData[key] as NonCalibratedWPT;
+                viewObj = NonCalibratedWPTData[key];
             }
             else
             {
