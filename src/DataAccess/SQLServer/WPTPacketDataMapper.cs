@@ -36,11 +36,9 @@ namespace EvnoTec.DataAccess.SQLServer
       int interval = RetrieveCommonInterval();
       BuildPastNodeList();
 
-      string commandText = selectCommandText;
-
       SqlConnection dbConnection = new SqlConnection(ProviderHelper.ConnectionString);
       dbConnection.Open();
-      SqlCommand dbCommand = new SqlCommand(commandText, dbConnection);
+      SqlCommand dbCommand = new SqlCommand(selectCommandText, dbConnection);
       dbCommand.CommandTimeout = 3600;
       dbCommand.Parameters.AddWithValue("@startTime", this.startTime);
       dbCommand.Parameters.AddWithValue("@endTime", this.endTime);
@@ -82,11 +80,9 @@ namespace EvnoTec.DataAccess.SQLServer
       int interval = RetrieveCommonInterval();
       BuildPastNodeList();
 
-      string commandText = selectCommandText;
-
       SqlConnection dbConnection = new SqlConnection(ProviderHelper.ConnectionString);
       dbConnection.Open();
-      SqlCommand dbCommand = new SqlCommand(commandText, dbConnection);
+      SqlCommand dbCommand = new SqlCommand(selectCommandText, dbConnection);
       dbCommand.CommandTimeout = 3600;
       dbCommand.Parameters.AddWithValue("@startTime", this.startTime);
       dbCommand.Parameters.AddWithValue("@endTime", this.endTime);
@@ -148,11 +144,10 @@ namespace EvnoTec.DataAccess.SQLServer
     private void BuildPastNodeList()
     {
       NodeList.Clear();
-      string selectNodeCommandText = selectNodeText;
 
       SqlConnection dbConnection = new SqlConnection(ProviderHelper.ConnectionString);
       dbConnection.Open();
-      SqlCommand dbCommand = new SqlCommand(selectNodeCommandText, dbConnection);
+      SqlCommand dbCommand = new SqlCommand(selectNodeText, dbConnection);
       dbCommand.CommandTimeout = 3600;
       dbCommand.Parameters.AddWithValue("@startTime", this.startTime);
       SqlDataReader dbReader = dbCommand.ExecuteReader();
@@ -230,11 +225,10 @@ namespace EvnoTec.DataAccess.SQLServer
     private int RetrieveCommonInterval()
     {
       Int32 commonInterval = DEFAULT_REPORT_INTERVAL_MINUTE;
-      string commandText = selectIntervalText;
 
       SqlConnection dbConnection = new SqlConnection(ProviderHelper.ConnectionString);
       dbConnection.Open();
-      SqlCommand dbCommand = new SqlCommand(commandText, dbConnection);
+      SqlCommand dbCommand = new SqlCommand(selectIntervalText, dbConnection);
       dbCommand.CommandTimeout = 3600;
       dbCommand.Parameters.AddWithValue("@startTime", startTime);
       dbCommand.Parameters.AddWithValue("@endTime", endTime);
