@@ -32,11 +32,10 @@ namespace EvnoTec.DataAccess.SQLServer
             TimeSpan span = this.endTime - this.startTime;
             this.totalDurationInMinutes = (decimal)span.TotalMinutes;
 
-            string sqlScript = selectCommandText;
             SqlConnection conn = new SqlConnection(ProviderHelper.ConnectionString);
             conn.Open();
 
-            SqlCommand cmd = new SqlCommand(sqlScript, conn);
+            SqlCommand cmd = new SqlCommand(selectCommandText, conn);
             cmd.CommandTimeout = 3600;
             cmd.Parameters.Add("@startTime", SqlDbType.DateTime).Value = this.startTime;
             cmd.Parameters.Add("@endTime", SqlDbType.DateTime).Value = this.endTime;
@@ -72,11 +71,10 @@ namespace EvnoTec.DataAccess.SQLServer
             TimeSpan span = this.endTime - this.startTime;
             this.totalDurationInMinutes = (decimal)span.TotalMinutes;
 
-            string sqlScript = selectCommandText;
             SqlConnection conn = new SqlConnection(ProviderHelper.ConnectionString);
             conn.Open();
 
-            SqlCommand cmd = new SqlCommand(sqlScript, conn);
+            SqlCommand cmd = new SqlCommand(selectCommandText, conn);
             cmd.CommandTimeout = 3600;
             cmd.Parameters.Add("@startTime", SqlDbType.DateTime).Value = this.startTime;
             cmd.Parameters.Add("@endTime", SqlDbType.DateTime).Value = this.endTime;
