@@ -236,7 +236,7 @@ namespace EvnoTec.DataAccess.SQLServer
             SqlCommand selectCommand = new SqlCommand(selectExcessiveText, conn);
             selectCommand.Parameters.AddWithValue("@StartTime", startTime);
             selectCommand.Parameters.AddWithValue("@EndTime", endTime);
-            selectCommand.Parameters.AddWithValue("@Interval", interval == 0 ? 15 : interval);
+            selectCommand.Parameters.AddWithValue("@Interval", interval == 0 ? WPTPacketDataMapper.DEFAULT_REPORT_INTERVAL_MINUTE : interval);
             selectCommand.CommandTimeout = 3600;
             SqlDataReader dataReader = selectCommand.ExecuteReader();
             while (dataReader.Read())
