@@ -100,7 +100,7 @@ namespace EvnoTec.DataAccess.SQLServer
            
             string version = string.Empty;
             string major = "00";
-            string three="00";
+            string minor="00";
             bool majorFound=false;
             bool minorFound=false;
             int i=0;
@@ -113,7 +113,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     {
                         i = Convert.ToInt32(firmwareList[0], 16);
                         i=i&127;
-                        three = string.Format("{0:X2}", i);
+                        minor = string.Format("{0:X2}", i);
                         minorFound = true;
 
                     }
@@ -122,7 +122,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     {
                         i = Convert.ToInt32(firmwareList[1], 16);
                         i=i&127;
-                        three = string.Format("{0:X2}", i);
+                        minor = string.Format("{0:X2}", i);
                     }
                     if (Convert.ToInt32(firmwareList[0], 16) >> 7 == 0)
                     {
@@ -134,7 +134,7 @@ namespace EvnoTec.DataAccess.SQLServer
                         major = firmwareList[1];
                     }
 
-                    version = major + "." + three;
+                    version = major + "." + minor;
 
                 }
 
@@ -145,7 +145,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     {
                         i= Convert.ToInt32(firmwareList[0], 16);
                         i=i&127;
-                        three = string.Format("{0:X2}", i);
+                        minor = string.Format("{0:X2}", i);
                         minorFound=true;
 
                     }
@@ -154,7 +154,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     {
                         i = Convert.ToInt32(firmwareList[1], 16);
                         i = i & 127;
-                        three = string.Format("{0:X2}", i);
+                        minor = string.Format("{0:X2}", i);
                         minorFound = true;
                     }
 
@@ -162,7 +162,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     {
                         i = Convert.ToInt32(firmwareList[2], 16);
                         i = i & 127;
-                        three = string.Format("{0:X2}", i);
+                        minor = string.Format("{0:X2}", i);
                     }
 
 
@@ -183,7 +183,7 @@ namespace EvnoTec.DataAccess.SQLServer
                         major = firmwareList[2];
                     }
                    
-                    version = major + "." + three;
+                    version = major + "." + minor;
 
                 }
             } //length > 1
@@ -195,7 +195,7 @@ namespace EvnoTec.DataAccess.SQLServer
                 {
                     i = Convert.ToInt32(firmwareList[0], 16);
                     i=i&127;
-                    three = string.Format("{0:X2}", i);
+                    minor = string.Format("{0:X2}", i);
                 }
 
                 if (Convert.ToInt32(firmwareList[0], 16) >> 7 == 0)
@@ -203,7 +203,7 @@ namespace EvnoTec.DataAccess.SQLServer
                     major = firmwareList[0];
                 }
                  
-                version = major + "." + three;
+                version = major + "." + minor;
             }
 
             data.Version = version;
